@@ -79,7 +79,7 @@ namespace InterReg
 		private static extern uint mpfr_get_ui(ref mpfr_t op, mpfr_rnd_t t);
 
 		[DllImport("mpfr", EntryPoint = "mpfr_get_str", CallingConvention = CallingConvention.Cdecl)]
-		private static extern IntPtr mpfr_get_str(IntPtr s, ref int expptr, int sbase, int ndigits, ref mpfr_t op, mpfr_rnd_t t);
+		private static extern IntPtr mpfr_get_str(IntPtr s, ref long expptr, int sbase, int ndigits, ref mpfr_t op, mpfr_rnd_t t);
 
 		[DllImport("mpfr", EntryPoint = "mpfr_set_str", CallingConvention = CallingConvention.Cdecl)]
 		private static extern int mpfr_set_str(ref mpfr_t rop, IntPtr s, int sbase, mpfr_rnd_t t);
@@ -621,7 +621,7 @@ namespace InterReg
 			if (this.IsPositiveInfinity)
 				return "INF";
 
-			int c = 0;
+			long c = 0;
 			bool negative = false;
 			// Buffer for mpfr_get_str. It must hold "precision" digits plus a possible leading
 			// minus sign and the terminating zero byte, hence precision + 2.

@@ -58,7 +58,7 @@ namespace InterReg
                 n++;
             }
 
-            return I[n, 1];
+            return I[1, n];
         }
 
         private Real computeI_n_k(int n, int k, Real[,] I)
