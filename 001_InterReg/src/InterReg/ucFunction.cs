@@ -32,11 +32,11 @@ namespace InterReg
                 // appear as a fit parameter, and CheckSyntax counts the ones used.
                 for (char l = 'A'; l <= 'Z'; l += (char)1)
                 {
-                    Parser.SetVariable(l.ToString(), (Welriria.MathParser.Real)0, null);
+                    Parser.SetVariable(l.ToString(), (InterReg.Real)0, null);
                 }
                 // NP is made a constant rather than a variable, so it does not count as a used
                 // parameter.
-                Parser.CreateConstant("NP", (Welriria.MathParser.Real)0);
+                Parser.CreateConstant("NP", (InterReg.Real)0);
 
                 FillUserFunctions();
                 EnableControls();
