@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Data;
+using interlib;
 
 using InterReg.Properties;
 namespace InterReg
