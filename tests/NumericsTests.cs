@@ -17,6 +17,25 @@ namespace InterReg.Tests
         }
 
         [Fact]
+        public void PearsonOfALineAndSpearmanOfAMonotoneCurveAreOne()
+        {
+            Real[] x = R(-2, 0, 1, 3, 7);
+            Real[] line = R(-7, -1, 2, 8, 20);
+            Real[] curve = R(Math.Exp(-2), 1, Math.Exp(1), Math.Exp(3), Math.Exp(7));
+            var c = new correlation();
+            Assert.True(Near(c.pearsoncorrelation(ref x, ref line, 5), 1));
+            Assert.True(Near(c.spearmanrankcorrelation(x, curve, 5), 1));
+        }
+
+        [Fact]
+        public void MomentsOfOneToFive()
+        {
+            Real mean = 0, variance = 0, stddev = 0, skewness = 0, kurtosis = 0;
+            descriptivestatistics.calculatemoments(R(1, 2, 3, 4, 5), 5, ref mean, ref variance, ref stddev, ref skewness, ref kurtosis);
+            Assert.True(Near(mean, 3) && Near(variance, 2.5) && Near(skewness, 0));
+        }
+
+        [Fact]
         public void SplinesPassThroughTheirKnots()
         {
             // Given out of order; the builders sort by X.
