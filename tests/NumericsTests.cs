@@ -17,6 +17,50 @@ namespace InterReg.Tests
         }
 
         [Fact]
+        public void LevenbergMarquardtFitsALineThroughTheEvaluatorCallback()
+        {
+            // 1-based like Evaluator: points 1..5 on y = 2x + 1, model k1 * x + k2, start at 1, 1.
+            Real[] px = R(0, 0, 1, 2, 3, 4);
+            Real[] py = R(0, 1, 3, 5, 7, 9);
+            var lm = new levenbergmarquardt();
+            lm.funcvecjac = (ref Real[] k, ref Real[] fvec, ref Real[,] fjac, ref int iflag) =>
+            {
+                if (iflag == 1)
+                    for (int i = 1; i < fvec.Length; i++) fvec[i] = py[i] - (k[1] * px[i] + k[2]);
+                if (iflag == 2)
+                    for (int i = 1; i <= fjac.GetUpperBound(0); i++)
+                    {
+                        fjac[i, 1] = -px[i];
+                        fjac[i, 2] = -1;
+                    }
+            };
+            Real[] coeff = R(0, 1, 1);
+            int info = 0;
+            Real eps = AP.Math.MachineEpsilon;
+            lm.levenbergmarquardtminimize(2, 5, ref coeff, eps, eps, eps, 1000, ref info);
+            Assert.InRange(info, 1, 5);
+            Assert.True(Near(coeff[1], 2) && Near(coeff[2], 1), coeff[1] + " " + coeff[2]);
+        }
+
+        [Fact]
+        public void LbfgsFindsTheMinimumOfAQuadratic()
+        {
+            var opt = new lbfgs();
+            opt.funcgrad = (Real[] x, ref Real f, ref Real[] g, ref int iflag) =>
+            {
+                f = Real.Sqr(x[1] - 3) + Real.Sqr(x[2] + 1);
+                g[1] = 2 * (x[1] - 3);
+                g[2] = 2 * (x[2] + 1);
+            };
+            Real[] ab = R(0, 0, 0);
+            int info = 0;
+            Real eps = AP.Math.MachineEpsilon;
+            opt.lbfgsminimize(2, 2, ref ab, eps, eps, eps, 1000, ref info);
+            Assert.InRange(info, 1, 5);
+            Assert.True(Near(ab[1], 3) && Near(ab[2], -1), ab[1] + " " + ab[2]);
+        }
+
+        [Fact]
         public void PearsonOfALineAndSpearmanOfAMonotoneCurveAreOne()
         {
             Real[] x = R(-2, 0, 1, 3, 7);
