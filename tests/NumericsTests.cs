@@ -1,5 +1,6 @@
 using System;
 using InterReg;
+using InterReg.Genetic;
 using Xunit;
 
 namespace InterReg.Tests
@@ -108,6 +109,31 @@ namespace InterReg.Tests
                 Assert.True(y[i] == x[i] * 10);
                 if (i > 0) Assert.True(x[i - 1] < x[i]);
             }
+        }
+
+        [Fact]
+        public void CancelInGenerationCalculatedStopsGo()
+        {
+            // The gene has to grow from about 1 to 5000; the search is stopped once it is within 1.
+            var ga = new GA
+            {
+                MutationRate = 1,
+                GenomeSize = 1,
+                PopulationSize = 50,
+                Generations = 100000,
+                Elitism = true,
+                FitnessFunction = v => 100 / (Math.Abs(v[0] - 5000) + 1)
+            };
+            int generations = 0;
+            ga.GenerationCalculated += (GA sender, ref bool cancel) =>
+            {
+                generations++;
+                sender.GetBest(out double[] genes, out double fit);
+                cancel = fit > 50;
+            };
+            ga.Go();
+            ga.GetBest(out double[] best, out double fitness);
+            Assert.True(generations < 100000 && fitness > 50, generations + " " + best[0]);
         }
     }
 }
