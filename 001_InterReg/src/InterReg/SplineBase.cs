@@ -42,7 +42,7 @@ namespace InterReg
                 for (int i = 0; i < rows.Length; i++)
                 {
                     System.Data.DataRow row = rows[i];
-                    pointsX[i] = VALSANO.Common.clsDoubleConvert.Date2Double((DateTime)row["X"]);
+                    pointsX[i] = KS.Common.clsDoubleConvert.Date2Double((DateTime)row["X"]);
                     pointsY[i] = (double)row["Y"];
                 }
             }

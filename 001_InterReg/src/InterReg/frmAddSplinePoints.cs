@@ -3,7 +3,7 @@ namespace InterReg {
   using System;
 
 
-    public partial class frmAddSplinePoints: VALSANO.VisualStyles.VistaWindow
+    public partial class frmAddSplinePoints: KS.VisualStyles.VistaWindow
     {
         /// <summary>
         /// Set to true only after validation passes. cmdOK has no DialogResult, so callers read
@@ -28,7 +28,7 @@ namespace InterReg {
                 if (XAxisDataType == InterReg.AxisDataTypes.axNumber)
                     return Convert.ToDouble(txtXMin.Text);
                 else
-                    return VALSANO.Common.clsDoubleConvert.Date2Double(Convert.ToDateTime(txtXMin.Text)); 
+                    return KS.Common.clsDoubleConvert.Date2Double(Convert.ToDateTime(txtXMin.Text)); 
                 
             }
             // Date mode writes the "G" format, which Convert.ToDateTime in the getter can read
@@ -38,7 +38,7 @@ namespace InterReg {
                 if (XAxisDataType == InterReg.AxisDataTypes.axNumber)
                     txtXMin.Text = value.ToString();
                 else
-                    txtXMin.Text = VALSANO.Common.clsDoubleConvert.Double2Date(value).ToString("G"); 
+                    txtXMin.Text = KS.Common.clsDoubleConvert.Double2Date(value).ToString("G"); 
                 
             }
         
@@ -51,14 +51,14 @@ namespace InterReg {
                 if (XAxisDataType == InterReg.AxisDataTypes.axNumber)
                     return Convert.ToDouble(txtXMax.Text);
                 else
-                    return VALSANO.Common.clsDoubleConvert.Date2Double(Convert.ToDateTime(txtXMax.Text));
+                    return KS.Common.clsDoubleConvert.Date2Double(Convert.ToDateTime(txtXMax.Text));
             }
             set
             {
                 if (XAxisDataType == InterReg.AxisDataTypes.axNumber)
                     txtXMax.Text = value.ToString();
                 else
-                    txtXMax.Text = VALSANO.Common.clsDoubleConvert.Double2Date(value).ToString("G");
+                    txtXMax.Text = KS.Common.clsDoubleConvert.Double2Date(value).ToString("G");
             }
 
         }
@@ -78,14 +78,14 @@ namespace InterReg {
         {
             if (XAxisDataType == AxisDataTypes.axNumber)
             {
-                if (!VALSANO.Common.Strings.IsNumeric(txtXMin.Text))
+                if (!KS.Common.Strings.IsNumeric(txtXMin.Text))
                 {
                     Program.ErrMsgBox(Properties.Resources.Valid01);
                     txtXMin.Focus();
                     return false;
                 }
 
-                if (!VALSANO.Common.Strings.IsNumeric(txtXMax.Text))
+                if (!KS.Common.Strings.IsNumeric(txtXMax.Text))
                 {
                     Program.ErrMsgBox(Properties.Resources.Valid02);
                     txtXMax.Focus();
@@ -102,13 +102,13 @@ namespace InterReg {
             }
             else
             {
-                if (!VALSANO.Common.Strings.IsDate(txtXMin.Text))
+                if (!KS.Common.Strings.IsDate(txtXMin.Text))
                 {
                     Program.ErrMsgBox(Properties.Resources.Valid01);
                     txtXMin.Focus();
                     return false;
                 }
-                if (!VALSANO.Common.Strings.IsDate(txtXMax.Text))
+                if (!KS.Common.Strings.IsDate(txtXMax.Text))
                 {
                     Program.ErrMsgBox(Properties.Resources.Valid02);
                     txtXMax.Focus();

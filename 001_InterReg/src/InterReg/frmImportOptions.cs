@@ -3,12 +3,12 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 
-using VALSANO.Common;
-using VALSANO.ErrorHandler;
+using KS.Common;
+using KS.ErrorHandler;
 
 namespace InterReg
 {
-    public class frmImportOptions : VALSANO.VisualStyles.VistaWindow
+    public class frmImportOptions : KS.VisualStyles.VistaWindow
     {
         public bool bOK;
         private bool bActivated;

@@ -3,19 +3,19 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using Janus.Windows.UI;
 using Janus.Windows.UI.Dock;
-using VALSANO.VisualStyles;
+using KS.VisualStyles;
 using Janus.Windows.GridEX;
 using Janus.Windows.GridEX.EditControls;
-using VALSANO.Common;
+using KS.Common;
 using Janus.Windows.EditControls;
 using System.Drawing;
-using VALSANO.GridMain;
+using KS.GridMain;
 
 namespace InterReg {
 	/// <summary>
 	/// Summary description for frmTangent.
 	/// </summary>
-	public class frmTangent : VALSANO.VisualStyles.VistaWindow {
+	public class frmTangent : KS.VisualStyles.VistaWindow {
 
 		#region Variables
 

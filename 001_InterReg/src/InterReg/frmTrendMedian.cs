@@ -3,10 +3,10 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using Janus.Windows.UI;
 using Janus.Windows.UI.Dock;
-using VALSANO.VisualStyles;
+using KS.VisualStyles;
 using Janus.Windows.GridEX;
 using Janus.Windows.GridEX.EditControls;
-using VALSANO.Common;
+using KS.Common;
 using Janus.Windows.EditControls;
 using System.Data;
 using System.Drawing;
@@ -15,7 +15,7 @@ namespace InterReg {
 	/// <summary>
 	/// Summary description for frmTrendMedian.
 	/// </summary>
-	public class frmTrendMedian : VALSANO.VisualStyles.VistaWindow {
+	public class frmTrendMedian : KS.VisualStyles.VistaWindow {
 
 		#region Variables
 

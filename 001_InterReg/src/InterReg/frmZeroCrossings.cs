@@ -3,10 +3,10 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using Janus.Windows.UI;
 using Janus.Windows.UI.Dock;
-using VALSANO.VisualStyles;
+using KS.VisualStyles;
 using Janus.Windows.GridEX;
 using Janus.Windows.GridEX.EditControls;
-using VALSANO.Common;
+using KS.Common;
 using Janus.Windows.EditControls;
 using System.Drawing;
 
@@ -14,7 +14,7 @@ namespace InterReg {
 	/// <summary>
 	/// Summary description for frmZeroCrossings.
 	/// </summary>
-	public class frmZeroCrossings : VALSANO.VisualStyles.VistaWindow {
+	public class frmZeroCrossings : KS.VisualStyles.VistaWindow {
 
 		#region Variables
 

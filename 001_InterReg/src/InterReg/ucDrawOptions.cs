@@ -2,14 +2,14 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 using Janus.Windows.UI;
-using VALSANO.VisualStyles;
+using KS.VisualStyles;
 using System.Drawing;
 
 namespace InterReg {
 	/// <summary>
 	/// Summary description for ucDrawOptions.
 	/// </summary>
-	public class ucDrawOptions : VALSANO.VisualStyles.VistaControl {
+	public class ucDrawOptions : KS.VisualStyles.VistaControl {
 		#region Variables
 
 		private System.ComponentModel.IContainer components;
