@@ -32,6 +32,7 @@ namespace Janus.Windows.GridEX
     public class GridEX : DataGridView
     {
         private int lastRowCount;
+        private IBindingList boundList;
         private InheritableBoolean allowAddNew = InheritableBoolean.False;
         private InheritableBoolean allowEdit = InheritableBoolean.Default;
         private GridLines gridLines = GridLines.Both;
@@ -247,7 +248,29 @@ namespace Janus.Windows.GridEX
             RowCheckStateChanged?.Invoke(this, e);
         }
 
-        private void CheckRowCount()
+        /// <summary>
+        /// Follows the bound list: its handler runs after the grid's own, so the rows are
+        /// already there when RowCountChanged is raised.
+        /// </summary>
+        private void Bind()
+        {
+            if (boundList != null)
+            {
+                boundList.ListChanged -= BoundListChanged;
+            }
+            boundList = null;
+            if (DataSource != null && BindingContext != null)
+            {
+                boundList = ((CurrencyManager)BindingContext[DataSource, DataMember]).List as IBindingList;
+                if (boundList != null)
+                {
+                    boundList.ListChanged += BoundListChanged;
+                }
+            }
+            BoundListChanged(this, null);
+        }
+
+        private void BoundListChanged(object sender, ListChangedEventArgs e)
         {
             if (RowCount != lastRowCount)
             {
@@ -256,22 +279,71 @@ namespace Janus.Windows.GridEX
             }
         }
 
-        protected override void OnRowsAdded(DataGridViewRowsAddedEventArgs e)
+        protected override void OnDataSourceChanged(EventArgs e)
         {
-            base.OnRowsAdded(e);
-            CheckRowCount();
+            base.OnDataSourceChanged(e);
+            Bind();
         }
 
-        protected override void OnRowsRemoved(DataGridViewRowsRemovedEventArgs e)
+        protected override void OnDataMemberChanged(EventArgs e)
         {
-            base.OnRowsRemoved(e);
-            CheckRowCount();
+            base.OnDataMemberChanged(e);
+            Bind();
         }
 
-        protected override void OnDataBindingComplete(DataGridViewBindingCompleteEventArgs e)
+        // Mono's grid binds again when its handle is made or its binding context changes, and
+        // then makes its columns anew: their settings are carried over by name.
+        protected override void OnHandleCreated(EventArgs e)
         {
-            base.OnDataBindingComplete(e);
-            CheckRowCount();
+            var kept = KeepColumns();
+            base.OnHandleCreated(e);
+            RestoreColumns(kept);
+        }
+
+        protected override void OnBindingContextChanged(EventArgs e)
+        {
+            var kept = KeepColumns();
+            base.OnBindingContextChanged(e);
+            RestoreColumns(kept);
+        }
+
+        private List<DataGridViewColumn> KeepColumns()
+        {
+            var kept = new List<DataGridViewColumn>();
+            foreach (DataGridViewColumn column in Columns)
+            {
+                var copy = (DataGridViewColumn)column.Clone();
+                copy.Tag = column;
+                copy.DisplayIndex = column.DisplayIndex;
+                kept.Add(copy);
+            }
+            kept.Sort((a, b) => a.DisplayIndex.CompareTo(b.DisplayIndex));
+            return kept;
+        }
+
+        private void RestoreColumns(List<DataGridViewColumn> kept)
+        {
+            foreach (DataGridViewColumn old in kept)
+            {
+                var original = (DataGridViewColumn)old.Tag;
+                DataGridViewColumn column = Columns[old.Name];
+                if (column == null || column == original)
+                {
+                    continue;
+                }
+                column.HeaderText = old.HeaderText;
+                column.Visible = old.Visible;
+                column.Width = old.Width;
+                column.Resizable = old.Resizable;
+                column.AutoSizeMode = old.AutoSizeMode;
+                column.ReadOnly = old.ReadOnly;
+                column.DisplayIndex = old.DisplayIndex;
+                if (original.Tag is GridEXColumn col)
+                {
+                    col.Column = column;
+                    column.Tag = col;
+                }
+            }
         }
 
         protected override void OnCellMouseClick(DataGridViewCellMouseEventArgs e)
@@ -347,53 +419,54 @@ namespace Janus.Windows.GridEX
 
     public class GridEXColumn
     {
-        private readonly DataGridViewColumn column;
         private EditType editType;
         private bool actAsSelector;
 
         internal GridEXColumn(DataGridViewColumn column)
         {
-            this.column = column;
+            Column = column;
             ShowInFieldChooser = true;
         }
 
+        internal DataGridViewColumn Column { get; set; }
+
         public string Key
         {
-            get { return column.Name; }
+            get { return Column.Name; }
         }
 
         public string Caption
         {
-            get { return column.HeaderText; }
-            set { column.HeaderText = value; }
+            get { return Column.HeaderText; }
+            set { Column.HeaderText = value; }
         }
 
         public bool Visible
         {
-            get { return column.Visible; }
-            set { column.Visible = value; }
+            get { return Column.Visible; }
+            set { Column.Visible = value; }
         }
 
         public int Position
         {
-            get { return column.DisplayIndex; }
-            set { column.DisplayIndex = value; }
+            get { return Column.DisplayIndex; }
+            set { Column.DisplayIndex = value; }
         }
 
         public int Width
         {
-            get { return column.Width; }
-            set { column.Width = value; }
+            get { return Column.Width; }
+            set { Column.Width = value; }
         }
 
         /// <summary>False: the user cannot size the column and it keeps its width.</summary>
         public bool AllowSize
         {
-            get { return column.Resizable != DataGridViewTriState.False; }
+            get { return Column.Resizable != DataGridViewTriState.False; }
             set
             {
-                column.Resizable = value ? DataGridViewTriState.True : DataGridViewTriState.False;
-                column.AutoSizeMode = value ? DataGridViewAutoSizeColumnMode.NotSet : DataGridViewAutoSizeColumnMode.None;
+                Column.Resizable = value ? DataGridViewTriState.True : DataGridViewTriState.False;
+                Column.AutoSizeMode = value ? DataGridViewAutoSizeColumnMode.NotSet : DataGridViewAutoSizeColumnMode.None;
             }
         }
 
@@ -416,7 +489,7 @@ namespace Janus.Windows.GridEX
 
         private void SetReadOnly()
         {
-            column.ReadOnly = actAsSelector || editType == EditType.NoEdit;
+            Column.ReadOnly = actAsSelector || editType == EditType.NoEdit;
         }
     }
 
