@@ -1,5 +1,6 @@
 // Stand-in for the Janus Windows Forms controls (Janus.Windows.UI: the enums shared by the
-// Janus controls), written from the callers in 001_InterReg/src.
+// Janus controls, the tab control, the status bar; Janus.Windows.Common: the visual style
+// manager), written from the callers in 001_InterReg/src and built on the standard controls.
 
 namespace Janus.Windows.UI
 {
@@ -34,6 +35,56 @@ namespace Janus.Windows.UI
         public static bool IsTrue(InheritableBoolean value, bool fallback)
         {
             return value == InheritableBoolean.Default ? fallback : value == InheritableBoolean.True;
+        }
+    }
+}
+
+namespace Janus.Windows.UI.Tab
+{
+    public enum PageBorder { Default, None }
+    public enum TabVisualStyle { Default, Office2003 }
+
+    public class UITab : System.Windows.Forms.TabControl, System.ComponentModel.ISupportInitialize
+    {
+        public PageBorder PageBorder { get; set; }
+        public TabVisualStyle VisualStyle { get; set; }
+
+        public void BeginInit()
+        {
+        }
+
+        public void EndInit()
+        {
+        }
+    }
+
+    public class UITabPage : System.Windows.Forms.TabPage
+    {
+    }
+}
+
+namespace Janus.Windows.UI.StatusBar
+{
+    public class UIStatusBar : System.Windows.Forms.StatusStrip
+    {
+    }
+}
+
+namespace Janus.Windows.Common
+{
+    /// <summary>
+    /// Gives controls the look of a Janus visual style. The stand-in controls draw in the
+    /// standard look only, so a control added here keeps it.
+    /// </summary>
+    public class VisualStyleManager : System.ComponentModel.Component
+    {
+        public VisualStyleManager(System.ComponentModel.IContainer container)
+        {
+            container.Add(this);
+        }
+
+        public void AddControl(System.Windows.Forms.Control control, bool applyToChildren)
+        {
         }
     }
 }
