@@ -1,19 +1,28 @@
 using System;
+using System.ComponentModel;
 using System.Windows.Forms;
 
 namespace KS.VisualStyles
 {
     /// <summary>
-    /// Base of the program's user controls; VisualStyleManager1 passes the control's style on to
-    /// dialogs created at run time.
+    /// Base of the program's user controls; VisualStyleManager1 gives dialogs created at run
+    /// time the control's Janus visual style.
     /// </summary>
     public class VistaControl : UserControl
     {
-        protected VisualStyleManager VisualStyleManager1;
+        private IContainer vistaComponents = new Container();
+        protected Janus.Windows.Common.VisualStyleManager VisualStyleManager1;
 
         public VistaControl()
         {
-            VisualStyleManager1 = new VisualStyleManager(this);
+            VisualStyleManager1 = new Janus.Windows.Common.VisualStyleManager(vistaComponents);
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+                vistaComponents.Dispose();
+            base.Dispose(disposing);
         }
     }
 }
