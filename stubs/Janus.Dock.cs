@@ -289,6 +289,7 @@ namespace Janus.Windows.UI.Dock
                     panel.Bounds = area;
                     panel.Visible = panel == SelectedPanel;
                 }
+                tabs.PerformLayout();
                 return;
             }
             bool across = true;

@@ -85,15 +85,15 @@ namespace Janus.Windows.EditControls
             this.shown = shown;
         }
 
-        /// <summary>An entry whose text is the value's text.</summary>
+        /// <summary>An entry is added as it is; any other value as an entry showing its text.</summary>
         public void Add(object value)
         {
-            Add(new UIComboBoxItem(value.ToString(), value));
+            base.Add(value as UIComboBoxItem ?? new UIComboBoxItem(value.ToString(), value));
         }
 
         public void Add(string text, object value)
         {
-            Add(new UIComboBoxItem(text, value));
+            base.Add(new UIComboBoxItem(text, value));
         }
 
         public void AddRange(UIComboBoxItem[] items)
@@ -214,7 +214,7 @@ namespace Janus.Windows.EditControls
                 SelectedColor = ColorPicker.SelectedColor;
             };
             ColorPicker.MoreColorsButtonClick += (sender, e) => dropDown.Close();
-            dropDown.Items.Add(new ToolStripControlHost(ColorPicker));
+            dropDown.Items.Add(new ToolStripControlHost(ColorPicker) { AutoSize = false });
         }
 
         public UIColorPicker ColorPicker { get; }
@@ -230,6 +230,7 @@ namespace Janus.Windows.EditControls
         {
             base.OnClick(e);
             ColorPicker.SelectedColor = selectedColor;
+            dropDown.Items[0].Size = ColorPicker.Size;
             dropDown.Show(this, 0, Height);
         }
 
@@ -275,7 +276,9 @@ namespace Janus.Windows.EditControls
             more.Click += (sender, e) => MoreColorsButtonClick?.Invoke(this, EventArgs.Empty);
             Controls.Add(automatic);
             Controls.Add(more);
-            Size = new Size(Columns * Cell + 8, 5 * Cell + 2 * more.Height + 8);
+            // A smaller size (from the form's resources) would cut off the palette.
+            MinimumSize = new Size(Columns * Cell + 8, 5 * Cell + 2 * more.Height + 8);
+            Size = MinimumSize;
         }
 
         public Color AutomaticColor { get; set; } = Color.Black;
@@ -343,7 +346,11 @@ namespace Janus.Windows.GridEX.EditControls
 {
     public enum EditButtonStyle { NoButton, Ellipsis }
 
-    /// <summary>A text box; with ButtonStyle Ellipsis it holds a "..." button that raises ButtonClick.</summary>
+    /// <summary>
+    /// A text box; with ButtonStyle Ellipsis a "..." button over its right end raises
+    /// ButtonClick. The button sits beside the box in its parent, as Mono's text box paints
+    /// over controls inside it.
+    /// </summary>
     public class EditBox : TextBox
     {
         private readonly Button button = new Button();
@@ -351,13 +358,10 @@ namespace Janus.Windows.GridEX.EditControls
 
         public EditBox()
         {
-            button.Text = "...";
-            button.Dock = DockStyle.Right;
-            button.Width = 22;
-            button.Cursor = Cursors.Default;
+            // The dots are drawn here: Mono leaves out a button text that does not fit its height.
+            button.Paint += (sender, e) => TextRenderer.DrawText(e.Graphics, "...", button.Font, button.ClientRectangle, button.ForeColor);
             button.Visible = false;
             button.Click += (sender, e) => ButtonClick?.Invoke(this, EventArgs.Empty);
-            Controls.Add(button);
         }
 
         public Janus.Windows.GridEX.VisualStyle VisualStyle { get; set; }
@@ -367,7 +371,62 @@ namespace Janus.Windows.GridEX.EditControls
         public EditButtonStyle ButtonStyle
         {
             get { return buttonStyle; }
-            set { buttonStyle = value; button.Visible = value == EditButtonStyle.Ellipsis; }
+            set { buttonStyle = value; PlaceButton(); }
+        }
+
+        private void PlaceButton()
+        {
+            button.Visible = buttonStyle == EditButtonStyle.Ellipsis && Visible && Parent != null;
+            if (!button.Visible)
+            {
+                return;
+            }
+            if (button.Parent != Parent)
+            {
+                Parent.Controls.Add(button);
+            }
+            button.Bounds = new Rectangle(Right - Height - 4, Top, Height + 4, Height);
+            button.Enabled = Enabled;
+            button.BringToFront();
+        }
+
+        protected override void OnParentChanged(EventArgs e)
+        {
+            base.OnParentChanged(e);
+            PlaceButton();
+        }
+
+        protected override void OnLocationChanged(EventArgs e)
+        {
+            base.OnLocationChanged(e);
+            PlaceButton();
+        }
+
+        protected override void OnSizeChanged(EventArgs e)
+        {
+            base.OnSizeChanged(e);
+            PlaceButton();
+        }
+
+        protected override void OnVisibleChanged(EventArgs e)
+        {
+            base.OnVisibleChanged(e);
+            PlaceButton();
+        }
+
+        protected override void OnEnabledChanged(EventArgs e)
+        {
+            base.OnEnabledChanged(e);
+            PlaceButton();
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                button.Dispose();
+            }
+            base.Dispose(disposing);
         }
 
         public new Janus.Windows.GridEX.BorderStyle BorderStyle
