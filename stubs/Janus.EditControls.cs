@@ -283,7 +283,7 @@ namespace Janus.Windows.EditControls
 
         public Color AutomaticColor { get; set; } = Color.Black;
         public Color SelectedColor { get; set; }
-        public Janus.Windows.UI.BorderStyle BorderStyle { get; set; }
+        public new Janus.Windows.UI.BorderStyle BorderStyle { get; set; }
 
         public string MoreColorsButtonText
         {
