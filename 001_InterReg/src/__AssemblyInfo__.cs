@@ -17,3 +17,4 @@ using System.Resources;
 [assembly: AssemblyProduct("InterReg")]
 [assembly: AssemblyTitle("InterReg")]
 [assembly: AssemblyVersion("3.2.2.0")]
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("InterReg.Tests")]

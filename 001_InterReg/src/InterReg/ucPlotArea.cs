@@ -209,8 +209,7 @@ namespace InterReg
 
         public Point Point2Client(double x, double y, Rectangle bounds)
         {
-            PointF p = ToClient(x, y, bounds);
-            return new Point((int)Math.Round(p.X), (int)Math.Round(p.Y));
+            return new Point((int)Math.Round(x * ScaleX(bounds) + CenterPoint.X), (int)Math.Round(CenterPoint.Y - y * ScaleY(bounds)));
         }
 
         private PointF ToClient(double x, double y, Rectangle bounds)
@@ -489,7 +488,9 @@ namespace InterReg
                     string s = FormatX(Math.Abs(v) < stepX * 1e-9 ? 0 : v);
                     SizeF size = g.MeasureString(s, Font);
                     float ty = (ay + 4 + size.Height > b.Height) ? ay - 4 - size.Height : ay + 4;
-                    g.DrawString(s, Font, textBrush, px - size.Width / 2, ty);
+                    // A label the edge would cut is left out.
+                    if (px - size.Width / 2 >= 0 && px + size.Width / 2 <= b.Width)
+                        g.DrawString(s, Font, textBrush, px - size.Width / 2, ty);
                 }
                 for (double v = Math.Ceiling(y0 / stepY) * stepY; v <= y1; v += stepY)
                 {
@@ -502,7 +503,8 @@ namespace InterReg
                     string s = FormatY(v);
                     SizeF size = g.MeasureString(s, Font);
                     float tx = (ax - 4 - size.Width < 0) ? ax + 4 : ax - 4 - size.Width;
-                    g.DrawString(s, Font, textBrush, tx, py - size.Height / 2);
+                    if (py - size.Height / 2 >= 0 && py + size.Height / 2 <= b.Height)
+                        g.DrawString(s, Font, textBrush, tx, py - size.Height / 2);
                 }
                 g.DrawLine(axisPen, 0, ay, b.Width, ay);
                 g.DrawLine(axisPen, ax, 0, ax, b.Height);
@@ -657,8 +659,9 @@ namespace InterReg
         {
             double x = RoundToPixel(Client2PointX(px, Bounds), ScaleX(Bounds));
             double y = RoundToPixel(Client2PointY(py, Bounds), ScaleY(Bounds));
+            // On a date axis a point gets a whole day unless one pixel is less than an hour.
             if (XAxisDataType == AxisDataTypes.axDateTime)
-                row["X"] = clsDoubleConvert.Double2Date(x);
+                row["X"] = clsDoubleConvert.Double2Date(ScaleX(Bounds) < 24 ? Math.Round(x) : x);
             else
                 row["X"] = x;
             row["Y"] = y;

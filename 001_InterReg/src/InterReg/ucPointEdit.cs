@@ -16,6 +16,11 @@ namespace InterReg
         private System.Windows.Forms.Panel pnlTop;
         private System.Windows.Forms.Label lblList;
         internal Janus.Windows.EditControls.UIComboBox cboList;
+        private System.Windows.Forms.Label lblX;
+        private System.Windows.Forms.Label lblY;
+        internal Janus.Windows.GridEX.EditControls.EditBox txtX;
+        internal Janus.Windows.GridEX.EditControls.EditBox txtY;
+        internal Janus.Windows.EditControls.UIButton cmdAdd;
         internal Janus.Windows.GridEX.GridEX grdPoints;
 
         private DataSet m_DS = null;
@@ -59,7 +64,15 @@ namespace InterReg
             }
             set
             {
-                cboList.SelectedValue = value;
+                // A list that is not (or no longer) there selects the first one.
+                cboList.SelectedIndex = -1;
+                foreach (Janus.Windows.EditControls.UIComboBoxItem item in cboList.Items)
+                {
+                    if (value.Equals(item.Value))
+                        cboList.SelectedIndex = item.Index;
+                }
+                if (cboList.SelectedIndex < 0 && cboList.Items.Count > 0)
+                    cboList.SelectedIndex = 0;
                 ApplyFilter();
             }
         }
@@ -76,10 +89,7 @@ namespace InterReg
                         cboList.Items.Add(Strings.GetSafeString(row["ListName"]), (int)row["ID"]);
                 }
             }
-            cboList.SelectedValue = id;
-            if (cboList.SelectedIndex < 0 && cboList.Items.Count > 0)
-                cboList.SelectedIndex = 0;
-            ApplyFilter();
+            CurrentListID = id;
         }
 
         public double MinX(int listID)
@@ -129,6 +139,63 @@ namespace InterReg
             grdPoints.Columns["Y"].DefaultCellStyle.Format = m_FormatY;
             if (grdPoints.Columns.Contains("ListID"))
                 grdPoints.Columns["ListID"].Visible = false;
+        }
+
+        /// <summary>
+        /// Adds the typed point to the current list (a date for X on a date axis). A list holds one
+        /// point per X.
+        /// </summary>
+        public void AddPoint()
+        {
+            if (m_DS == null)
+                return;
+            DataTable points = m_DS.Tables["Points"];
+            bool dates = points.Columns["X"].DataType == typeof(DateTime);
+            if (dates ? !Strings.IsDate(txtX.Text) : !Strings.IsNumeric(txtX.Text))
+            {
+                Program.ErrMsgBox(Properties.Resources.InvalidValue + ": X");
+                txtX.Focus();
+                return;
+            }
+            if (!Strings.IsNumeric(txtY.Text))
+            {
+                Program.ErrMsgBox(Properties.Resources.InvalidValue + ": Y");
+                txtY.Focus();
+                return;
+            }
+            DataRow row = points.NewRow();
+            if (dates)
+                row["X"] = Convert.ToDateTime(txtX.Text);
+            else
+                row["X"] = Convert.ToDouble(txtX.Text);
+            row["Y"] = Convert.ToDouble(txtY.Text);
+            if (points.Rows.Find(new object[] { row["X"], row["ListID"] }) != null)
+            {
+                Program.ErrMsgBox(Properties.Resources.InvalidValue + ": X");
+                txtX.Focus();
+                return;
+            }
+            Program.fMainForm.CurrentPlotter.HistorySetUndoPoint();
+            points.Rows.Add(row);
+            Program.fMainForm.CurrentPlotter.Modified = true;
+            txtX.Text = "";
+            txtY.Text = "";
+            txtX.Focus();
+        }
+
+        private void cmdAdd_Click(object sender, EventArgs e)
+        {
+            AddPoint();
+        }
+
+        private void txtXY_KeyDown(object sender, KeyEventArgs e)
+        {
+            if (e.KeyCode == Keys.Enter)
+            {
+                AddPoint();
+                e.Handled = true;
+                e.SuppressKeyPress = true;
+            }
         }
 
         private void grdPoints_DataBindingComplete(object sender, DataGridViewBindingCompleteEventArgs e)
@@ -187,6 +254,11 @@ namespace InterReg
             this.pnlTop = new System.Windows.Forms.Panel();
             this.lblList = new System.Windows.Forms.Label();
             this.cboList = new Janus.Windows.EditControls.UIComboBox();
+            this.lblX = new System.Windows.Forms.Label();
+            this.lblY = new System.Windows.Forms.Label();
+            this.txtX = new Janus.Windows.GridEX.EditControls.EditBox();
+            this.txtY = new Janus.Windows.GridEX.EditControls.EditBox();
+            this.cmdAdd = new Janus.Windows.EditControls.UIButton();
             this.grdPoints = new Janus.Windows.GridEX.GridEX();
             this.pnlTop.SuspendLayout();
             this.SuspendLayout();
@@ -195,9 +267,14 @@ namespace InterReg
             // 
             this.pnlTop.Controls.Add(this.cboList);
             this.pnlTop.Controls.Add(this.lblList);
+            this.pnlTop.Controls.Add(this.lblX);
+            this.pnlTop.Controls.Add(this.txtX);
+            this.pnlTop.Controls.Add(this.lblY);
+            this.pnlTop.Controls.Add(this.txtY);
+            this.pnlTop.Controls.Add(this.cmdAdd);
             this.pnlTop.Dock = System.Windows.Forms.DockStyle.Top;
             this.pnlTop.Name = "pnlTop";
-            this.pnlTop.Size = new System.Drawing.Size(250, 30);
+            this.pnlTop.Size = new System.Drawing.Size(250, 58);
             // 
             // lblList
             // 
@@ -216,11 +293,38 @@ namespace InterReg
             this.cboList.VisualStyle = Janus.Windows.UI.VisualStyle.Office2007;
             this.cboList.SelectedValueChanged += new System.EventHandler(this.cboList_SelectedValueChanged);
             // 
+            // lblX, txtX, lblY, txtY, cmdAdd: a new point of the current list
+            // 
+            this.lblX.Location = new System.Drawing.Point(3, 35);
+            this.lblX.Name = "lblX";
+            this.lblX.Size = new System.Drawing.Size(16, 18);
+            this.lblX.Text = "X:";
+            this.txtX.Location = new System.Drawing.Point(20, 32);
+            this.txtX.Name = "txtX";
+            this.txtX.Size = new System.Drawing.Size(90, 21);
+            this.txtX.VisualStyle = Janus.Windows.GridEX.VisualStyle.Office2007;
+            this.txtX.KeyDown += new System.Windows.Forms.KeyEventHandler(this.txtXY_KeyDown);
+            this.lblY.Location = new System.Drawing.Point(114, 35);
+            this.lblY.Name = "lblY";
+            this.lblY.Size = new System.Drawing.Size(16, 18);
+            this.lblY.Text = "Y:";
+            this.txtY.Location = new System.Drawing.Point(131, 32);
+            this.txtY.Name = "txtY";
+            this.txtY.Size = new System.Drawing.Size(70, 21);
+            this.txtY.VisualStyle = Janus.Windows.GridEX.VisualStyle.Office2007;
+            this.txtY.KeyDown += new System.Windows.Forms.KeyEventHandler(this.txtXY_KeyDown);
+            this.cmdAdd.Location = new System.Drawing.Point(205, 31);
+            this.cmdAdd.Name = "cmdAdd";
+            this.cmdAdd.Size = new System.Drawing.Size(40, 23);
+            this.cmdAdd.Text = "Add";
+            this.cmdAdd.VisualStyle = Janus.Windows.UI.VisualStyle.Office2007;
+            this.cmdAdd.Click += new System.EventHandler(this.cmdAdd_Click);
+            // 
             // grdPoints
             // 
             this.grdPoints.Dock = System.Windows.Forms.DockStyle.Fill;
             this.grdPoints.Name = "grdPoints";
-            this.grdPoints.AllowAddNew = Janus.Windows.UI.InheritableBoolean.True;
+            this.grdPoints.AllowAddNew = Janus.Windows.UI.InheritableBoolean.False;
             this.grdPoints.AllowEdit = Janus.Windows.UI.InheritableBoolean.True;
             this.grdPoints.AllowUserToDeleteRows = true;
             this.grdPoints.CellBeginEdit += new System.Windows.Forms.DataGridViewCellCancelEventHandler(this.grdPoints_CellBeginEdit);
