@@ -16,7 +16,7 @@ namespace InterReg
             if (rowcount < 3) return;
            
             int DeriviativeType = 2;
-            interlib.spline3.buildcubicspline(pointsX, pointsY, pointsX.Length, DeriviativeType, pointsX[0], DeriviativeType, pointsX[pointsX.Length - 1], ref m_Coefficients);
+            interlib.spline3.buildcubicspline(pointsX, pointsY, pointsX.Length, DeriviativeType, 0, DeriviativeType, 0, ref m_Coefficients);
         }
     }
 }

@@ -54,8 +54,13 @@ namespace InterReg
             if (m_Graph == null)
                 graph = Program.fMainForm.ucGraphList1.CurrentGraph();
             txtY.Text = "";
-            if (m_Graph == null || !m_Graph.CanEvaluate || txtX.Text.Trim() == "")
+            if (m_Graph == null || txtX.Text.Trim() == "")
                 return;
+            if (!m_Graph.CanEvaluate)
+            {
+                Program.ErrMsgBox(string.Format(Resources.EVAL01, m_Graph.GraphDescription));
+                return;
+            }
             try
             {
                 Real x;

@@ -1,0 +1,127 @@
+using System;
+using System.Data;
+using System.Globalization;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace InterReg.Tests
+{
+    /// <summary>
+    /// Function plots, regression, interpolation, trend, mean and median through frmMain's menu
+    /// commands, with the dialogs filled in as a user does.
+    /// </summary>
+    [Collection("frmMain")]
+    public class AnalysisTests : IDisposable
+    {
+        private readonly frmMain main;
+
+        public AnalysisTests()
+        {
+            Program.trial = StartTests.NewTrial(false);
+            main = new frmMain();
+            Program.fMainForm = main;
+            main.Show();
+            Application.DoEvents();
+        }
+
+        public void Dispose()
+        {
+            Program.trial.ClearRegistryInfo();
+            if (!main.IsDisposed)
+                main.Dispose();
+        }
+
+        private void AddPoints(params double[] xy)
+        {
+            for (int i = 0; i < xy.Length; i += 2)
+            {
+                main.ucPointEdit1.txtX.Text = xy[i].ToString(CultureInfo.CurrentCulture);
+                main.ucPointEdit1.txtY.Text = xy[i + 1].ToString(CultureInfo.CurrentCulture);
+                main.ucPointEdit1.cmdAdd.PerformClick();
+            }
+        }
+
+        private static T Find<T>(Form f, string name) where T : Control
+        {
+            return (T)f.Controls.Find(name, true)[0];
+        }
+
+        /// <summary>
+        /// Runs a menu command whose dialog is answered with OK; further steps answer what follows.
+        /// </summary>
+        private GraphBase Run(string command, Action<Form> fill, params Action<Form>[] then)
+        {
+            int before = main.CurrentPlotter.Graphs.Count;
+            StartTests.WithDialogs(() => StartTests.Invoke(main, command, null, null),
+                new Action<Form>[] { dlg => { fill(dlg); StartTests.Click(dlg, "cmdOK"); } }.Concat(then).ToArray());
+            return main.CurrentPlotter.Graphs.Count > before ? main.ucGraphList1.CurrentGraph() : null;
+        }
+
+        private static void Nothing(Form dlg)
+        {
+        }
+
+        [Fact]
+        public void PlottedFunctionGivesTheParabolaAndTheEvaluatorItsValue()
+        {
+            var graph = Run("mnuPlotFunction_Click", dlg => Find<ComboBox>(dlg, "cboUserFunction").Text = "X^2 - 2*X + 1");
+
+            Assert.IsType<PlotFunction>(graph);
+            Assert.Equal(16.0, (double)graph.FX(5), 12);
+            Assert.Equal("f(x) = X^2 - 2*X + 1", main.txtFXTherm.Text);
+            Assert.Equal("X^2 - 2*X + 1", Program.UserFunctionsPlot.list[0]);
+            Assert.Equal("X^2 - 2*X + 1", Program.LastUserFunctionPlot);
+
+            main.ucEvaluator1.txtX.Text = "-3";
+            main.ucEvaluator1.Evaluate();
+            Assert.Equal(16.0, double.Parse(main.ucEvaluator1.txtY.Text, CultureInfo.InvariantCulture));
+        }
+
+        [Fact]
+        public void SplinesPassThroughTheKnotsAlsoAfterThePointsChanged()
+        {
+            AddPoints(0, 1, 1, 3);
+            Assert.Null(Run("mnuCubicSpline_Click", Nothing, box => StartTests.Answer(box, DialogResult.OK)));
+
+            AddPoints(2, 2, 4, 5);
+            var splines = new[] { "mnuLinear_Click", "mnuAkimaSpline_Click", "mnuCubicSpline_Click" }.Select(c => Run(c, Nothing)).ToArray();
+            foreach (GraphBase g in splines)
+                foreach (DataRow row in main.CurrentPlotter.TBLPoints.Rows)
+                    Assert.Equal((double)row["Y"], (double)g.FX((double)row["X"]), 12);
+
+            main.CurrentPlotter.TBLPoints.Select("X=2")[0]["Y"] = 4.0;
+            main.ucGraphList1.RecalculateAll();
+            Assert.All(splines, g => Assert.Equal(4.0, (double)g.FX(2), 12));
+        }
+
+        [Fact]
+        public void TrendMeanAndMedianOfAList()
+        {
+            AddPoints(5, 11, 1, 3, 4, 9, 2, 5, 3, 7);
+
+            var trend = Run("mnuTrend_Click", Nothing);
+            Assert.Equal(1.0, (double)trend.Coefficients[1], 9);
+            Assert.Equal(2.0, (double)trend.Coefficients[2], 9);
+            var mean = Run("mnuMean_Click", Nothing);
+            Assert.Equal(7.0, (double)mean.FX(100), 9);
+            var median = (MedianBase)Run("mnuMedian_Click", Nothing);
+            Assert.Equal(3.0, (double)median.Median);
+            Assert.Equal("Median: 3", main.txtFXTherm.Text);
+
+            main.ucEvaluator1.txtX.Text = "1";
+            StartTests.WithDialogs(() => main.ucEvaluator1.Evaluate(), box => StartTests.Answer(box, DialogResult.OK));
+            Assert.Equal("", main.ucEvaluator1.txtY.Text);
+        }
+
+        [Fact]
+        public void FormulaWithASyntaxErrorIsRefused()
+        {
+            int count = Program.UserFunctionsPlot.list.Count;
+            Assert.Null(Run("mnuPlotFunction_Click", dlg => Find<ComboBox>(dlg, "cboUserFunction").Text = "X^^2",
+                box => StartTests.Answer(box, DialogResult.OK),
+                dlg => StartTests.Click(dlg, "cmdCancel")));
+            Assert.Equal(count, Program.UserFunctionsPlot.list.Count);
+        }
+    }
+}
