@@ -2,7 +2,7 @@ using System;
 using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
-using KS.DBImport;
+using VALSANO.UniversalDB;
 
 
 
@@ -65,6 +65,8 @@ namespace InterReg
 
 		private void cmdOK_Click(object sender, System.EventArgs e)
 		{
+			if (!IsValid())
+				return;
 			this.bOK = true;
 			this.Close();
 		}

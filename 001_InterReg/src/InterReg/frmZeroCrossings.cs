@@ -19,7 +19,7 @@ namespace InterReg {
 		#region Variables
 
 		/// <summary>
-		/// Set by OK, which closes without calling IsValid.
+		/// Set by OK once IsValid passes.
 		/// </summary>
 		public bool bOK;
 
@@ -51,6 +51,10 @@ namespace InterReg {
 
 
 		private void cmdOK_Click(object sender, EventArgs e) {
+			if (!IsValid()) {
+				return;
+			}
+
 			bOK = true;
 			this.Close();
 		}
