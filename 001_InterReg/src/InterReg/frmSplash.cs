@@ -12,12 +12,33 @@ namespace InterReg
         private System.Windows.Forms.PictureBox picSplash;
         private System.Windows.Forms.Label lblTitle;
         private System.Windows.Forms.Label lblVersion;
+        private bool bPainted = false;
 
         public frmSplash()
         {
             InitializeComponent();
             lblTitle.Text = Program.DialogTitleLong;
-            lblVersion.Text = Application.ProductVersion + Program.VersionZusatz;
+            lblVersion.Text = typeof(frmSplash).Assembly.GetName().Version.ToString() + Program.VersionZusatz;
+        }
+
+        /// <summary>
+        /// No message loop runs yet while Program.Main builds frmMain, and under Mono the window is
+        /// mapped later, so Update alone paints nothing: messages are handled here until the
+        /// picture has been painted (at most half a second).
+        /// </summary>
+        protected override void SetVisibleCore(bool value)
+        {
+            base.SetVisibleCore(value);
+            for (int i = 0; value && !bPainted && i < 50; i++)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(10);
+            }
+        }
+
+        private void picSplash_Paint(object sender, PaintEventArgs e)
+        {
+            bPainted = true;
         }
 
         private void InitializeComponent()
@@ -34,6 +55,7 @@ namespace InterReg
             this.picSplash.Image = Properties.Resources.interreg_splash;
             this.picSplash.Name = "picSplash";
             this.picSplash.SizeMode = System.Windows.Forms.PictureBoxSizeMode.StretchImage;
+            this.picSplash.Paint += new System.Windows.Forms.PaintEventHandler(this.picSplash_Paint);
             this.picSplash.Controls.Add(this.lblTitle);
             this.picSplash.Controls.Add(this.lblVersion);
             // 

@@ -471,8 +471,14 @@ namespace InterReg
             float ay = Math.Max(0, Math.Min(b.Height - 1, ToClient(0, 0, b).Y));
 
             // The X step grows until the labels no longer overlap.
-            SizeF labelSize = g.MeasureString(FormatX(x1), Font);
-            double stepX = NiceStep(Math.Max(80, labelSize.Width + 16) / sx, dates);
+            double stepX = NiceStep(60 / sx, dates);
+            for (int i = 0; i < 10; i++)
+            {
+                float w = Math.Max(g.MeasureString(FormatX(Math.Ceiling(x0 / stepX) * stepX), Font).Width, g.MeasureString(FormatX(Math.Floor(x1 / stepX) * stepX), Font).Width);
+                if (w + 16 <= stepX * sx)
+                    break;
+                stepX = NiceStep(stepX * 1.5, dates);
+            }
             double stepY = NiceStep(Math.Max(40, Font.Height * 2) / sy, false);
 
             using (Pen gridPen = new Pen(GridColor))
