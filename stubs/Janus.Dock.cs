@@ -218,8 +218,8 @@ namespace Janus.Windows.UI.Dock
 
     /// <summary>
     /// A group of panels: tiled side by side at the top level and one above the other one level
-    /// down, in shares of the sizes given to AddDockPanelInfo; or, in the Tab style, one panel at
-    /// a time with a tab for each.
+    /// down, in shares of the sizes given to AddDockPanelInfo; or, in the Tab style of a group
+    /// that is not static, one panel at a time with a tab for each.
     /// </summary>
     public class UIPanelGroup : UIPanelBase
     {
@@ -269,8 +269,11 @@ namespace Janus.Windows.UI.Dock
         private void LayoutPanels()
         {
             Rectangle area = Body.ClientRectangle;
-            tabs.Visible = groupStyle == PanelGroupStyle.Tab;
-            if (groupStyle == PanelGroupStyle.Tab)
+            // A static group keeps all its panels in view, also in the Tab style: the dialog
+            // frmImportOptions tiles its options and its button panel so.
+            bool tabbed = groupStyle == PanelGroupStyle.Tab && !StaticGroup;
+            tabs.Visible = tabbed;
+            if (tabbed)
             {
                 while (tabs.Items.Count > Panels.Count)
                 {
