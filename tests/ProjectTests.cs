@@ -161,5 +161,61 @@ namespace InterReg.Tests
             Assert.Equal("dbImport", title);
             Assert.Equal(new[] { "2:1.5:2", "2:2.5:3", "2:4:-1" }, Points(main.CurrentPlotter));
         }
+
+        private static void Library(frmFuncLibrary lib, params Action<Form>[] steps)
+        {
+            WithDialogs(() => lib.ShowDialog(), steps);
+        }
+
+        private static void Type(Form f, string box, string text)
+        {
+            ((TextBoxBase)f.Controls.Find(box, true)[0]).Text = text;
+        }
+
+        [Fact]
+        public void LibraryEntryIsAddedFoundBySearchSavedAndReadBack()
+        {
+            if (File.Exists(library))
+                File.Delete(library);
+            using (var lib = new frmFuncLibrary())
+            {
+                Library(lib,
+                    f => Invoke(f, "mnuNew_Click", null, null),
+                    edit => { Type(edit, "txtTitle", "Line"); Type(edit, "txtTherm", "A*X+"); Click(edit, "cmdOK"); },
+                    box => Answer(box, DialogResult.OK),
+                    edit => { Type(edit, "txtTherm", "A*X+B"); Click(edit, "cmdOK"); },
+                    f => Invoke(f, "mnuNew_Click", null, null),
+                    edit => { Type(edit, "txtTitle", "Bell"); Type(edit, "txtTherm", "A*EXP(-(X-B)^2)"); Type(edit, "txtDescription", "Gauss"); Click(edit, "cmdOK"); },
+                    f => Invoke(f, "mnuSearch_Click", null, null),
+                    search => { search.Controls.OfType<TextBox>().First().Text = "lin"; search.AcceptButton.PerformClick(); },
+                    f => Click(f, "cmdOK"));
+                Assert.True(lib.bOK);
+                Assert.Equal("A*X+B", lib.Therm);
+            }
+
+            using (var lib = new frmFuncLibrary())
+            {
+                Library(lib,
+                    f => Invoke(f, "mnuSearch_Click", null, null),
+                    search => { search.Controls.OfType<TextBox>().First().Text = "bell"; search.AcceptButton.PerformClick(); },
+                    f => Click(f, "cmdOK"));
+                Assert.Equal("A*EXP(-(X-B)^2)", lib.Therm);
+                Assert.Equal("Gauss", ((TextBoxBase)lib.Controls.Find("txtDescription", true)[0]).Text);
+            }
+        }
+
+        [Fact]
+        public void MissingLibraryFileOpensEmptyAndIsWrittenOnlyAfterAChange()
+        {
+            if (File.Exists(library))
+                File.Delete(library);
+            using (var lib = new frmFuncLibrary())
+            {
+                Library(lib, f => Click(f, "cmdOK"));
+                Assert.True(lib.bOK);
+                Assert.Equal("", lib.Therm);
+            }
+            Assert.False(File.Exists(library));
+        }
     }
 }
