@@ -27,7 +27,7 @@ namespace InterReg
             else
             {
                 // Demo builds replace the designer text entirely with the remaining trial days.
-                lblLicense.Text = "Demo Version, " + modLicense.DaysLeft().ToString() + " " + Properties.Resources.DaysLeft;
+                lblLicense.Text = "Demo Version, " + string.Format(Properties.Resources.DaysLeft, modLicense.DaysLeft());
             }
            
             // The list starts with an empty item before the first separator.
