@@ -35,7 +35,7 @@ namespace InterReg.Tests
                 main.Dispose();
         }
 
-        private static BcTrialVersion NewTrial(bool expired)
+        internal static BcTrialVersion NewTrial(bool expired)
         {
             var trial = new BcTrialVersion();
             trial.TrialType = TRIAL_TYPE.ttEXPIRES_IN_DAYS;
@@ -57,7 +57,7 @@ namespace InterReg.Tests
         /// Runs open, which shows modal dialogs, and answers each dialog that comes to the top
         /// with the next step, as a user would.
         /// </summary>
-        private static void WithDialogs(Action open, params Action<Form>[] steps)
+        internal static void WithDialogs(Action open, params Action<Form>[] steps)
         {
             int done = 0;
             Form last = null;
@@ -96,7 +96,7 @@ namespace InterReg.Tests
             Assert.Equal(steps.Length, done);
         }
 
-        private static void Click(Form f, string button)
+        internal static void Click(Form f, string button)
         {
             ((Button)f.Controls.Find(button, true)[0]).PerformClick();
         }
@@ -106,7 +106,7 @@ namespace InterReg.Tests
             box.DialogResult = result;
         }
 
-        private static void Invoke(object target, string method, params object[] args)
+        internal static void Invoke(object target, string method, params object[] args)
         {
             target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(target, args);
         }
