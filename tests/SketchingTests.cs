@@ -13,7 +13,7 @@ namespace InterReg.Tests
     /// Curve sketching, integrals, statistics and the value table, each through frmMain's menu
     /// command with the dialog's values set as a user sets them.
     /// </summary>
-    [Collection("MainWindow")]
+    [Collection("frmMain")]
     public class SketchingTests : IDisposable
     {
         private readonly frmMain main;

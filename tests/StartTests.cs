@@ -15,7 +15,7 @@ namespace InterReg.Tests
     /// The jobs of the main window, each as a user does it, on a frmMain created as Program.Main
     /// creates it (under Xvfb).
     /// </summary>
-    [Collection("MainWindow")]
+    [Collection("frmMain")]
     public class StartTests : IDisposable
     {
         private readonly frmMain main;
