@@ -15,52 +15,16 @@ namespace InterReg
     {
         private void InitAnalysisMenus()
         {
-            AddMenu("mnuFunctionPlotter", Resources.ebg_FunctionPlotter,
+            AddMenu("ebg_FunctionPlotter", Resources.ebg_FunctionPlotter,
                 NewCommand("mnuPlotFunction", Resources.ebi_FunctionPlotter, mnuPlotFunction_Click));
-            AddMenu("mnuInterpolation", Resources.ebg_Interpolation,
+            AddMenu("ebg_Interpolation", Resources.ebg_Interpolation,
                 NewCommand("mnuLinear", Resources.ebi_Linear, mnuLinear_Click),
                 NewCommand("mnuAkimaSpline", Resources.ebi_AkimaSpline, mnuAkimaSpline_Click),
                 NewCommand("mnuCubicSpline", Resources.ebi_CubicSpline, mnuCubicSpline_Click));
-            AddMenu("mnuDescriptiveStatistics", Resources.ebg_DescriptiveStatistics,
+            AddMenu("ebg_DescriptiveStatistics", Resources.ebg_DescriptiveStatistics,
                 NewCommand("mnuTrend", Resources.ebi_Trend, mnuTrend_Click),
                 NewCommand("mnuMean", Resources.ebi_Mean, mnuMean_Click),
                 NewCommand("mnuMedian", Resources.ebi_Median, mnuMedian_Click));
-        }
-
-        private static UICommand NewCommand(string key, string text, CommandEventHandler handler)
-        {
-            UICommand cmd = new UICommand(key, text);
-            cmd.Name = key;
-            cmd.Click += handler;
-            return cmd;
-        }
-
-        /// <summary>
-        /// A top-level menu before Cancel, which stands last.
-        /// </summary>
-        private void AddMenu(string key, string text, params UICommand[] items)
-        {
-            UICommand menu = NewCommand(key, text, null);
-            menu.Commands.AddRange(items);
-            MenuBar.Commands.Insert(MenuBar.Commands.IndexOf(mnuCancel), menu);
-        }
-
-        /// <summary>
-        /// Adds the graph to the current plotter and computes it, with the status, the GUI and
-        /// the cancellation handled as ucGraphList.Recalculate does.
-        /// </summary>
-        private void AddAndCalculate(GraphBase graph)
-        {
-            CurrentPlotter.AddGraph(graph, false);
-            Program.CursorWait();
-            Program.ResecCancellation();
-            ShowStatus(Resources.CalculatingCancel, true);
-            EnableGUI(false);
-
-            ucGraphList1.RecalculateGraph(graph);
-            Calc2Cancel = null;
-            EnableGUI(true);
-            ShowStatus();
         }
 
         private void mnuPlotFunction_Click(object sender, CommandEventArgs e)
