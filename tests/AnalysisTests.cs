@@ -78,6 +78,65 @@ namespace InterReg.Tests
             Assert.Equal(16.0, double.Parse(main.ucEvaluator1.txtY.Text, CultureInfo.InvariantCulture));
         }
 
+        /// <summary>
+        /// The regression dialog with a predefined polynomial of the given number of coefficients,
+        /// or with the typed formula.
+        /// </summary>
+        private static Action<Form> Regression(int coefficients, string formula = null)
+        {
+            return dlg =>
+            {
+                Find<Janus.Windows.GridEX.EditControls.IntegerUpDown>(dlg, "txtPolynomDegree").Value = coefficients;
+                if (formula != null)
+                {
+                    Find<RadioButton>(dlg, "radUserDefined").Checked = true;
+                    Find<ComboBox>(dlg, "cboUserFunction").Text = formula;
+                }
+            };
+        }
+
+        [Fact]
+        public void LevenbergMarquardtFitsTheLineThroughItsPoints()
+        {
+            AddPoints(0, 1, 1, 3, 2, 5, 3, 7, 4, 9);
+            var graph = Run("mnuRegression_Click", Regression(2));
+
+            Assert.IsType<Eval_LM>(graph);
+            Assert.Equal(1.0, (double)graph.Coefficients[1], 9);
+            Assert.Equal(2.0, (double)graph.Coefficients[2], 9);
+            Assert.StartsWith("f(X) = 2 * X + 1", main.txtFXTherm.Text);
+        }
+
+        [Fact]
+        public void EmptyFormulaIsRefused()
+        {
+            AddPoints(0, 1, 1, 3, 2, 5);
+            Assert.Null(Run("mnuRegression_Click", Regression(2, ""),
+                box => StartTests.Answer(box, DialogResult.OK),
+                dlg => StartTests.Click(dlg, "cmdCancel")));
+        }
+
+        [Fact]
+        public void CancelStopsAFit()
+        {
+            for (int i = 0; i < 60; i++)
+                AddPoints(i / 10.0, Math.Sin(i / 5.0));
+            var cancel = new Timer { Interval = 10 };
+            cancel.Tick += (s, e) =>
+            {
+                if (main.Calc2Cancel == null)
+                    return;
+                cancel.Stop();
+                StartTests.Invoke(main, "mnuCancel_Click", null, null);
+            };
+            var graph = Run("mnuRegression_Click", dlg => { Regression(4, "A*SIN(B*X + C) + D")(dlg); cancel.Start(); },
+                box => StartTests.Answer(box, DialogResult.OK));
+            cancel.Dispose();
+
+            Assert.True(graph.bCancel);
+            Assert.Null(graph.Coefficients);
+        }
+
         [Fact]
         public void SplinesPassThroughTheKnotsAlsoAfterThePointsChanged()
         {

@@ -17,6 +17,8 @@ namespace InterReg
         {
             AddMenu("ebg_FunctionPlotter", Resources.ebg_FunctionPlotter,
                 NewCommand("mnuPlotFunction", Resources.ebi_FunctionPlotter, mnuPlotFunction_Click));
+            AddMenu("ebg_Regression", Resources.ebg_Regression,
+                NewCommand("mnuLevenbergMarquardt", Resources.ebi_LevenbergMarquardt, mnuRegression_Click));
             AddMenu("ebg_Interpolation", Resources.ebg_Interpolation,
                 NewCommand("mnuLinear", Resources.ebi_Linear, mnuLinear_Click),
                 NewCommand("mnuAkimaSpline", Resources.ebi_AkimaSpline, mnuAkimaSpline_Click),
@@ -38,6 +40,39 @@ namespace InterReg
                 graph.Therm = frm.cboUserFunction.Text;
                 graph.GraphDescription = frm.cboUserFunction.Text;
                 graph.GraphColor = frm.GraphColor;
+                AddAndCalculate(graph);
+            }
+            frm.Dispose();
+        }
+
+        private void mnuRegression_Click(object sender, CommandEventArgs e)
+        {
+            frmRegression frm = new frmRegression();
+            VisualStyleManager1.AddControl(frm, true);
+            frm.ShowDialog(this);
+            if (frm.bOK)
+            {
+                Evaluator graph;
+                if (frm.radLBFGS.Checked)
+                    graph = new Eval_LBFGS();
+                else if (frm.radGenetic.Checked)
+                    graph = new Eval_Genetic();
+                else
+                    graph = new Eval_LM();
+                ucFunction f = frm.ucFunction1;
+                if (f.radUserDefined.Checked)
+                {
+                    graph.FXFunction.SetFunction(InterRegFunction.FunctionTypes.Userdefined);
+                    graph.FXFunction.UserDefinedTherm = f.cboUserFunction.Text;
+                }
+                else
+                {
+                    graph.FXFunction.SetFunction(InterRegFunction.FunctionTypes.Predefined, InterRegFunction.PreDefinedFunctions.Polynom);
+                    graph.FXFunction.Degree = f.txtPolynomDegree.Value;
+                }
+                graph.GraphDescription = frm.Method + ": " + frm.cboList.Text;
+                graph.GraphColor = frm.GraphColor;
+                graph.ListID = frm.ListID;
                 AddAndCalculate(graph);
             }
             frm.Dispose();
