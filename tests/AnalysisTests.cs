@@ -12,25 +12,8 @@ namespace InterReg.Tests
     /// commands, with the dialogs filled in as a user does.
     /// </summary>
     [Collection("frmMain")]
-    public class AnalysisTests : IDisposable
+    public class AnalysisTests : MainWindowTest
     {
-        private readonly frmMain main;
-
-        public AnalysisTests()
-        {
-            Program.trial = StartTests.NewTrial(false);
-            main = new frmMain();
-            Program.fMainForm = main;
-            main.Show();
-            Application.DoEvents();
-        }
-
-        public void Dispose()
-        {
-            Program.trial.ClearRegistryInfo();
-            if (!main.IsDisposed)
-                main.Dispose();
-        }
 
         private void AddPoints(params double[] xy)
         {

@@ -20,23 +20,12 @@ namespace InterReg.Tests
     /// back afterwards.
     /// </summary>
     [Collection("Options")]
-    public class OptionsTests : IDisposable
+    public class OptionsTests : MainWindowTest
     {
         private static readonly string[] Settings = { "Precision", "MaxIter", "RoundResultsDigits", "GUILanguage" };
-        private readonly object[] saved;
-        private readonly frmMain main;
+        private readonly object[] saved = Settings.Select(s => Program.GetMySetting(s, null)).ToArray();
 
-        public OptionsTests()
-        {
-            saved = Settings.Select(s => Program.GetMySetting(s, null)).ToArray();
-            Program.trial = StartTests.NewTrial(false);
-            main = new frmMain();
-            Program.fMainForm = main;
-            main.Show();
-            Application.DoEvents();
-        }
-
-        public void Dispose()
+        public override void Dispose()
         {
             using (RegistryKey key = Registry.CurrentUser.CreateSubKey(Program.C_RegistrySectionKey))
             {
@@ -53,8 +42,7 @@ namespace InterReg.Tests
             Program.LoadPrecision();
             Program.LoadMaxIter();
             Program.LoadRoundResults();
-            Program.trial.ClearRegistryInfo();
-            main.Dispose();
+            base.Dispose();
         }
 
         private static void Enter(Form dlg, string box, string text)

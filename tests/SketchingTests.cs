@@ -14,24 +14,8 @@ namespace InterReg.Tests
     /// command with the dialog's values set as a user sets them.
     /// </summary>
     [Collection("frmMain")]
-    public class SketchingTests : IDisposable
+    public class SketchingTests : MainWindowTest
     {
-        private readonly frmMain main;
-
-        public SketchingTests()
-        {
-            Program.trial = NewTrial(false);
-            main = new frmMain();
-            Program.fMainForm = main;
-            main.Show();
-            Application.DoEvents();
-        }
-
-        public void Dispose()
-        {
-            Program.trial.ClearRegistryInfo();
-            main.Dispose();
-        }
 
         private PlotFunction Plot(string therm)
         {

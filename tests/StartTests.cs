@@ -12,30 +12,35 @@ using Xunit;
 namespace InterReg.Tests
 {
     /// <summary>
-    /// The jobs of the main window, each as a user does it, on a frmMain created as Program.Main
-    /// creates it (under Xvfb).
+    /// A frmMain created as Program.Main creates it (under Xvfb), on a trial of the test's own.
     /// </summary>
-    [Collection("frmMain")]
-    public class StartTests : IDisposable
+    public abstract class MainWindowTest : IDisposable
     {
-        private readonly frmMain main;
+        protected readonly frmMain main;
 
-        public StartTests()
+        protected MainWindowTest()
         {
-            Program.trial = NewTrial(false);
+            Program.trial = StartTests.NewTrial(false);
             main = new frmMain();
             Program.fMainForm = main;
             main.Show();
             Application.DoEvents();
         }
 
-        public void Dispose()
+        public virtual void Dispose()
         {
             Program.trial.ClearRegistryInfo();
             if (!main.IsDisposed)
                 main.Dispose();
         }
+    }
 
+    /// <summary>
+    /// The jobs of the main window, each as a user does it.
+    /// </summary>
+    [Collection("frmMain")]
+    public class StartTests : MainWindowTest
+    {
         internal static BcTrialVersion NewTrial(bool expired)
         {
             var trial = new BcTrialVersion();
