@@ -129,6 +129,18 @@ namespace InterReg
             return x;
         }
 
+        /// <summary>
+        /// Hands n points of the graph, evenly spaced over [min, max], to add as (X value, Y).
+        /// </summary>
+        private void Sample(GraphBase source, double min, double max, int n, Action<object, double> add)
+        {
+            for (int i = 0; i < n; i++)
+            {
+                double x = min + (max - min) * i / (n - 1);
+                add(XValue(x), (double)source.FX(x));
+            }
+        }
+
         private void AddAndCalculate(GraphBase graph)
         {
             CurrentPlotter.AddGraph(graph, false);
@@ -413,13 +425,7 @@ namespace InterReg
             {
                 DataTable values = CurrentPlotter.DS.Tables["InterpolatedValues"];
                 values.Clear();
-                double min = frm.XMin, max = frm.XMax;
-                int n = frm.txtNumPoints.Value;
-                for (int i = 0; i < n; i++)
-                {
-                    double x = min + (max - min) * i / (n - 1);
-                    values.Rows.Add(XValue(x), (double)source.FX(x));
-                }
+                Sample(source, frm.XMin, frm.XMax, frm.txtNumPoints.Value, (x, y) => values.Rows.Add(x, y));
                 CurrentPlotter.Modified = true;
                 uiPanel4.SelectPanel(uiPanelInterValues, false);
             }
@@ -454,13 +460,7 @@ namespace InterReg
                 list["Color"] = modHexColor.Color2Hex(frm.GraphColor);
                 lists.Rows.Add(list);
                 int id = (int)list["ID"];
-                double min = frm.XMin, max = frm.XMax;
-                int n = frm.txtNumPoints.Value;
-                for (int i = 0; i < n; i++)
-                {
-                    double x = min + (max - min) * i / (n - 1);
-                    CurrentPlotter.TBLPoints.Rows.Add(XValue(x), (double)source.FX(x), id);
-                }
+                Sample(source, frm.XMin, frm.XMax, frm.txtNumPoints.Value, (x, y) => CurrentPlotter.TBLPoints.Rows.Add(x, y, id));
                 ucPointEdit1.RefreshPointListCombo();
                 ucPointEdit1.CurrentListID = id;
                 CurrentPlotter.Modified = true;
