@@ -85,7 +85,6 @@ namespace InterReg
 
         public override string FXTherm()
         {
-            // Nothing to show before the fit, or after a failed one.
             if (m_Coefficients == null) return "";
             return FXFunction.Therm(m_Coefficients) + "\r\n\r\n" + Properties.Resources.AbsErr + ": " + MPHelpers.RealToString(AbsoluteError());
         }

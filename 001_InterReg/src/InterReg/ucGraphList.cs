@@ -58,7 +58,6 @@ namespace InterReg
 
             GRD.DialogTitle = Program.DialogTitle;
             InitGRDEvents();
-            // Graphs may have been added before the panel was first shown.
             GRD_RowCountChanged(this, EventArgs.Empty);
             }
         public void AddGraphUseSameName(GraphBase graph)
