@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
-using System.Globalization;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -43,18 +42,11 @@ namespace InterReg.Tests
     {
         internal static BcTrialVersion NewTrial(bool expired)
         {
-            var trial = new BcTrialVersion();
-            trial.TrialType = TRIAL_TYPE.ttEXPIRES_IN_DAYS;
-            trial.RegRootKey = REG_KEY_TYPE.ktHKEY_CURRENT_USER;
-            trial.RegSubKey = @"SOFTWARE\InterRegTests\Trial" + Guid.NewGuid().ToString("N");
-            trial.ExpiresInDays = 30;
+            var trial = TrialTests.NewTrial(expired);
             if (expired)
             {
-                trial.OnBeforeWriteValue += (object sender, ref string val) => { };
-                trial.OnAfterReadValue += (object sender, ref string val) => { };
                 trial.RecordExpirationInfo();
-                using (var key = trial.GetRegistryKey().OpenSubKey(trial.RegSubKey, true))
-                    key.SetValue(trial.ExpirationInfoVarKeyName, DateTime.Now.AddDays(-31).ToString("MM/dd/yyyy", CultureInfo.InvariantCulture));
+                TrialTests.SetStart(trial, DateTime.Now.AddDays(-31));
             }
             return trial;
         }

@@ -7,20 +7,26 @@ namespace InterReg.Tests
 {
     public class TrialTests
     {
-        private static BcTrialVersion NewTrial()
+        /// <summary>
+        /// A 30-day trial under a sub key of the test's own; with ownEncoding the class's own hooks
+        /// replace its encoding, so the test can set a start date.
+        /// </summary>
+        internal static BcTrialVersion NewTrial(bool ownEncoding)
         {
             var trial = new BcTrialVersion();
             trial.TrialType = TRIAL_TYPE.ttEXPIRES_IN_DAYS;
             trial.RegRootKey = REG_KEY_TYPE.ktHKEY_CURRENT_USER;
             trial.RegSubKey = @"SOFTWARE\InterRegTests\Trial" + Guid.NewGuid().ToString("N");
             trial.ExpiresInDays = 30;
-            // The class's own hooks replace its encoding, so the test can set a start date.
-            trial.OnBeforeWriteValue += (object sender, ref string val) => { };
-            trial.OnAfterReadValue += (object sender, ref string val) => { };
+            if (ownEncoding)
+            {
+                trial.OnBeforeWriteValue += (object sender, ref string val) => { };
+                trial.OnAfterReadValue += (object sender, ref string val) => { };
+            }
             return trial;
         }
 
-        private static void SetStart(BcTrialVersion trial, DateTime start)
+        internal static void SetStart(BcTrialVersion trial, DateTime start)
         {
             using (var key = trial.GetRegistryKey().OpenSubKey(trial.RegSubKey, true))
                 key.SetValue(trial.ExpirationInfoVarKeyName, start.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture));
@@ -29,7 +35,7 @@ namespace InterReg.Tests
         [Fact]
         public void FreshTrialIsNotExpiredAndAnOldOneStaysExpired()
         {
-            var trial = NewTrial();
+            var trial = NewTrial(true);
             try
             {
                 Assert.False(trial.InfoFound());
