@@ -59,6 +59,23 @@ namespace InterReg.Tests
             opt.lbfgsminimize(2, 2, ref ab, eps, eps, eps, 1000, ref info);
             Assert.InRange(info, 1, 5);
             Assert.True(Near(ab[1], 3) && Near(ab[2], -1), ab[1] + " " + ab[2]);
+
+            // Least squares of a * exp(b * x) from 1, 1, whose first full gradient step overshoots.
+            double[] px = { 0, 1, 2, 3, 4, 5 }, py = { 2.1, 2.6, 3.7, 4.9, 6.5, 9.1 };
+            opt.funcgrad = (Real[] k, ref Real f, ref Real[] g, ref int iflag) =>
+            {
+                f = 0; g[1] = 0; g[2] = 0;
+                for (int i = 0; i < px.Length; i++)
+                {
+                    Real e = Real.Exp(k[2] * px[i]), r = k[1] * e - py[i];
+                    f += r * r;
+                    g[1] += 2 * r * e;
+                    g[2] += 2 * r * k[1] * px[i] * e;
+                }
+            };
+            ab = R(0, 1, 1);
+            opt.lbfgsminimize(2, 2, ref ab, eps, eps, eps, 1000, ref info);
+            Assert.True(Near(ab[1], 1.97779, 1e-5) && Near(ab[2], 0.303309, 1e-6), ab[1] + " " + ab[2]);
         }
 
         [Fact]

@@ -63,12 +63,21 @@ namespace InterReg.Tests
         }
 
         [Fact]
-        public void DerivativeOfSquareAtThreeIsSix()
+        public void DerivativeOfSquareAtThreeIsSixAndThirdOfAQuarticIsExact()
         {
             Plot("X^2");
             WithDialogs(() => Invoke(main, "mnuDerivation_Click", null, null), dlg => Click(dlg, "cmdOK"));
 
             Assert.Equal(6, (double)Only<Derivation>().FX(3), 6);
+
+            // The third derivative of x^4 - 2x^3 + x is 24x - 12.
+            Plot("X^4-2*X^3+X");
+            WithDialogs(() => Invoke(main, "mnuDerivation_Click", null, null), dlg =>
+            {
+                Find<RadioButton>(dlg, "radDerivation3").Checked = true;
+                Click(dlg, "cmdOK");
+            });
+            Assert.Equal(24, (double)main.CurrentPlotter.Graphs.Values.OfType<Derivation>().Single(d => d.DerivationDegree == 3).FX(1.5), 6);
         }
 
         [Fact]
@@ -88,7 +97,7 @@ namespace InterReg.Tests
         }
 
         [Fact]
-        public void ZerosOfSquareMinusFourArePlusMinusTwoAndNamed()
+        public void ZerosOfSquareMinusFourArePlusMinusTwoNamedAndInTheRangeTyped()
         {
             Plot("X^2-4");
             WithDialogs(() => Invoke(main, "mnuZeroCrossings_Click", null, null), dlg => Click(dlg, "cmdOK"));
@@ -97,6 +106,14 @@ namespace InterReg.Tests
             Assert.Equal(new[] { -2.0, 2.0 }, Xs(z));
             Assert.Equal(z.GraphDescription + " #2", z.Points[1].Key);
             Assert.EndsWith(":\r\n-2\r\n2\r\n", main.txtFXTherm.Text);
+
+            // Only the zero in the X range typed.
+            WithDialogs(() => Invoke(main, "mnuZeroCrossings_Click", null, null), dlg =>
+            {
+                Limits(dlg, "txtX", "0.5", "3");
+                Click(dlg, "cmdOK");
+            });
+            Assert.Equal(new[] { 2.0 }, Xs(main.CurrentPlotter.Graphs.Values.OfType<ZeroCross_Pegasus>().Last()));
         }
 
         [Fact]

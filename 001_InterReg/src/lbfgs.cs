@@ -87,10 +87,11 @@ public class lbfgs
                 gd = dot(g, d, n);
             }
 
-            // Backtracking: halve the step until f falls by at least 1e-4 of the slope.
+            // Backtracking: halve the step until f falls by at least 1e-4 of the slope. The first
+            // trial step is t = 1, of length 1 along the gradient while no pairs are stored.
             Real xnorm = Real.Sqrt(dot(w, w, n));
             Real dnorm = Real.Sqrt(dot(d, d, n));
-            Real t = 1;
+            Real t = stored > 0 ? 1 : 1 / dnorm;
             Real[] xn = (Real[])w.Clone();
             Real[] gn = new Real[n + 1];
             Real fn = 0;

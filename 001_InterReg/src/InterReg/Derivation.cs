@@ -109,9 +109,9 @@ namespace InterReg
             Real y2 = Graph1.FX(X - 1 * st);
             Real y3 = Graph1.FX(X + 1 * st);
             Real y4 = Graph1.FX(X + 3 * st);
-            // Third difference over the four points, divided by st³; a range of 10 gives st =
-            // 1E-3.
-            Real d = ((y4 - 3 * y3 + 3 * y2 - y1) / Real.Pow(st, 3));
+            // Third difference over the four points, 2st apart, divided by (2st)³; a range of 10
+            // gives st = 1E-3.
+            Real d = ((y4 - 3 * y3 + 3 * y2 - y1) / Real.Pow(2 * st, 3));
             return d;
         }
 

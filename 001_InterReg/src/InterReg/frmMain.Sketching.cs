@@ -149,7 +149,8 @@ namespace InterReg
         }
 
         /// <summary>
-        /// Computes the graph in the frame of ucGraphList.Recalculate: status, GUI off, Cancel.
+        /// Computes the graph in the frame of ucGraphList.Recalculate: status, GUI off, Cancel; a
+        /// crossing graph over the X range of its dialog.
         /// </summary>
         private void Calculate(GraphBase graph)
         {
@@ -158,7 +159,7 @@ namespace InterReg
             ShowStatus(Resources.CalculatingCancel, true);
             EnableGUI(false);
 
-            ucGraphList1.RecalculateGraph(graph);
+            ucGraphList1.RecalculateGraph(graph, true);
             Calc2Cancel = null;
             EnableGUI(true);
             ShowStatus();

@@ -445,7 +445,7 @@ namespace InterReg
 
             }
 
-        public void RecalculateGraph(GraphBase graph)
+        public void RecalculateGraph(GraphBase graph, bool keepRange = false)
             {           
             // With no graph or no plotter, nothing is recalculated and Calc2Cancel is left
             // unchanged.
@@ -463,8 +463,8 @@ namespace InterReg
                 ListID = Program.fMainForm.ucPointEdit1.CurrentListID;
                 }
              // Crossing graphs are limited to the X range visible now, so their result depends on
-             // the current zoom.
-             if (graph is CrossingBase)
+             // the current zoom; keepRange (the first calculation) leaves the dialog's range.
+             if (graph is CrossingBase && !keepRange)
                  {
                  ((CrossingBase)graph).MinX = (Real)Program.fMainForm.CurrentPlotter.XMinView;
                  ((CrossingBase)graph).MaxX = (Real)Program.fMainForm.CurrentPlotter.XMaxView;
