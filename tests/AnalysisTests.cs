@@ -91,12 +91,13 @@ namespace InterReg.Tests
         }
 
         [Fact]
-        public void EmptyFormulaIsRefused()
+        public void EmptyFormulaAndFormulaWithoutParameterAreRefused()
         {
             AddPoints(0, 1, 1, 3, 2, 5);
-            Assert.Null(Run("mnuRegression_Click", Regression(2, ""),
-                box => StartTests.Answer(box, DialogResult.OK),
-                dlg => StartTests.Click(dlg, "cmdCancel")));
+            foreach (string formula in new[] { "", "2*X" })
+                Assert.Null(Run("mnuRegression_Click", Regression(2, formula),
+                    box => StartTests.Answer(box, DialogResult.OK),
+                    dlg => StartTests.Click(dlg, "cmdCancel")));
         }
 
         [Fact]
@@ -112,12 +113,17 @@ namespace InterReg.Tests
                 cancel.Stop();
                 StartTests.Invoke(main, "mnuCancel_Click", null, null);
             };
-            var graph = Run("mnuRegression_Click", dlg => { Regression(4, "A*SIN(B*X + C) + D")(dlg); cancel.Start(); },
-                box => StartTests.Answer(box, DialogResult.OK));
+            // The genetic algorithm runs until Cancel, so it is still running when the timer cancels.
+            var graph = Run("mnuRegression_Click", dlg =>
+            {
+                Regression(4, "A*SIN(B*X + C) + D")(dlg);
+                Find<RadioButton>(dlg, "radGenetic").Checked = true;
+                cancel.Start();
+            });
             cancel.Dispose();
 
+            Assert.IsType<Eval_Genetic>(graph);
             Assert.True(graph.bCancel);
-            Assert.Null(graph.Coefficients);
         }
 
         [Fact]
@@ -154,6 +160,14 @@ namespace InterReg.Tests
             main.ucEvaluator1.txtX.Text = "1";
             StartTests.WithDialogs(() => main.ucEvaluator1.Evaluate(), box => StartTests.Answer(box, DialogResult.OK));
             Assert.Equal("", main.ucEvaluator1.txtY.Text);
+
+            // Choosing the trend in the graph list hands it to the evaluator.
+            main.uiPanel4.SelectPanel(main.uiPanelGraphs, false);
+            Application.DoEvents();
+            ((KS.GridMain.KSGridMain)main.ucGraphList1.Controls.Find("GRD", true)[0]).GRD.Row = 0;
+            Assert.Same(trend, main.ucEvaluator1.graph);
+            main.ucEvaluator1.Evaluate();
+            Assert.Equal(3.0, double.Parse(main.ucEvaluator1.txtY.Text, CultureInfo.InvariantCulture), 9);
         }
 
         [Fact]

@@ -116,6 +116,8 @@ namespace InterReg.Tests
             WithDialogs(() => entries[5].PerformClick(), box => Answer(box, DialogResult.OK));
             Assert.Equal(4, p.TBLPoints.Rows.Count);
             Assert.Equal(5, main.MenuBar.Commands[0].Commands.Cast<Janus.Windows.UI.CommandBars.UICommand>().Count(c => c.Key == "MRU"));
+            // The removed entry is not read again at the next start.
+            Assert.Equal("", Program.GetMySetting("MRU06", "").ToString());
         }
 
         private frmImportOptions Options(bool bAllX)

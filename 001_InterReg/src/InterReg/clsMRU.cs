@@ -77,6 +77,8 @@ namespace InterReg
                 Counter += 1;
                 Program.SaveMySetting("MRU" + Strings.LeadingZero(Counter.ToString(), 2), pMenu.Commands[0].Commands[i].TagString);
             }
+            // The value after the last entry is cleared, so a removed entry is not read again.
+            Program.SaveMySetting("MRU" + Strings.LeadingZero((Counter + 1).ToString(), 2), "");
         }
 
         //Hides or shows the separator, depending on the amount in the MRU_Items

@@ -99,7 +99,7 @@ namespace InterReg
 
         }
         /// <summary>
-        /// Shows the error itself and returns false on a parse failure or when no variable is used.
+        /// Shows the error itself and returns false on a parse failure or when no parameter is used.
         /// </summary>
         public bool CheckSyntax()
         {
@@ -118,7 +118,7 @@ namespace InterReg
             string[] AllVars=Parser.GetVariables();
             foreach (string s in AllVars)
             {
-                if (Parser.IsVariableUsed(s)) UsedCount += 1;
+                if (s.ToUpper() != "X" && Parser.IsVariableUsed(s)) UsedCount += 1;
             }
             // A formula without any parameter, such as "2*3", has nothing to fit and is rejected.
             if (UsedCount < 1)

@@ -421,6 +421,7 @@ namespace InterReg
         private void GRD_RowChange(int LastRow)
             {
             ShowTherm();
+            Program.fMainForm.ucEvaluator1.graph = CurrentGraph();
             }
 
         private void timer_doubleclick_Tick(object sender, EventArgs e)
