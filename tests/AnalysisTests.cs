@@ -61,6 +61,25 @@ namespace InterReg.Tests
             Assert.Equal(16.0, double.Parse(main.ucEvaluator1.txtY.Text, CultureInfo.InvariantCulture));
         }
 
+        [Fact]
+        public void FormulasTakeTheDecimalCommaOfAGermanNumberFormat()
+        {
+            AddPoints(0, 1, 1, 3, 2, 5, 3, 7);
+            CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                Assert.Equal(3.0, (double)Run("mnuPlotFunction_Click", dlg => Find<ComboBox>(dlg, "cboUserFunction").Text = "1,5*X").FX(2), 12);
+                var fit = Run("mnuRegression_Click", Regression(2, "A*X+0,5*B"));
+                Assert.Equal(2.0, (double)fit.Coefficients[1], 9);
+                Assert.Equal(2.0, (double)fit.Coefficients[2], 9);
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+            }
+        }
+
         /// <summary>
         /// The regression dialog with a predefined polynomial of the given number of coefficients,
         /// or with the typed formula.
@@ -141,6 +160,10 @@ namespace InterReg.Tests
             main.CurrentPlotter.TBLPoints.Select("X=2")[0]["Y"] = 4.0;
             main.ucGraphList1.RecalculateAll();
             Assert.All(splines, g => Assert.Equal(4.0, (double)g.FX(2), 12));
+
+            // The cubic spline is natural: no curvature at its last knot.
+            double h = 1e-3;
+            Assert.Equal(0, ((double)splines[2].FX(4) - 2 * (double)splines[2].FX(4 - h) + (double)splines[2].FX(4 - 2 * h)) / (h * h), 1);
         }
 
         [Fact]

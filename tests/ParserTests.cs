@@ -11,7 +11,7 @@ namespace InterReg.Tests
         static MathParser NewParser(string expression)
         {
             MathParser p = new MathParser();
-            p.CultureInfo = System.Threading.Thread.CurrentThread.CurrentUICulture;
+            p.CultureInfo = System.Threading.Thread.CurrentThread.CurrentCulture;
             p.OptimizationOn = true;
             for (char c = 'A'; c <= 'Z'; c++)
                 p.SetVariable(c.ToString(), (Real)0, null);

@@ -207,7 +207,7 @@ namespace InterReg.Tests
         }
 
         [Fact]
-        public void MissingLibraryFileOpensEmptyAndIsWrittenOnlyAfterAChange()
+        public void MissingOrUnreadableLibraryFileOpensEmptyAndIsWrittenOnlyAfterAChange()
         {
             if (File.Exists(library))
                 File.Delete(library);
@@ -218,6 +218,12 @@ namespace InterReg.Tests
                 Assert.Equal("", lib.Therm);
             }
             Assert.False(File.Exists(library));
+
+            // A file that cannot be read is reported before the empty library shows.
+            File.WriteAllText(library, "<FunctionLibrary>");
+            using (var lib = new frmFuncLibrary())
+                Library(lib, box => Answer(box, DialogResult.OK), f => Click(f, "cmdOK"));
+            Assert.Equal("<FunctionLibrary>", File.ReadAllText(library));
         }
     }
 }

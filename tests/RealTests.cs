@@ -1,4 +1,10 @@
 using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Xml.Serialization;
 using InterReg;
 using Xunit;
 
@@ -25,6 +31,23 @@ namespace InterReg.Tests
             Assert.True(Real.Parse(r.ToString()) == r);
             Assert.Equal("-2", new Real(-2).ToString());
             Assert.Equal("1.5e20", Real.Parse("150000000000000000000").ToString(20));
+            Assert.Equal("0", (new Real(0) * -3).ToString());
+
+            // Decimal and XML take the invariant form whatever the culture; XML keeps infinities.
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                Assert.Equal(1.5m, new Real(1.5).ToDecimal());
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
+            var xml = new XmlSerializer(typeof(Real));
+            var text = new StringWriter();
+            xml.Serialize(text, Real.NegativeInfinity);
+            Assert.True(((Real)xml.Deserialize(new StringReader(text.ToString()))).IsNegativeInfinity);
         }
 
         [Fact]
@@ -40,6 +63,17 @@ namespace InterReg.Tests
             Assert.True((pinf * new Real(2)).IsPositiveInfinity);
             Assert.True((ninf + new Real(1)).IsNegativeInfinity);
             Assert.False(new Real(1).IsNaN);
+
+            Assert.True((-pinf).IsNegativeInfinity);
+            Assert.True(ninf.Negate().IsPositiveInfinity);
+            Assert.True((new Real(1) - pinf).IsNegativeInfinity);
+            Assert.Equal(0.0, (new Real(1) / pinf).DoubleValue);
+            Real quotient = new Real(1) / new Real(0);
+            Assert.True(quotient.IsPositiveInfinity);
+            Assert.Equal("INF", quotient.ToString());
+            Assert.Equal(0.0, Real.Exp(ninf).DoubleValue);
+            Assert.Equal(0.0, Real.Pow(new Real(2), ninf).DoubleValue);
+            Assert.True(Real.Pow(new Real(2), pinf).IsPositiveInfinity);
         }
 
         [Fact]
@@ -54,6 +88,16 @@ namespace InterReg.Tests
             Assert.Equal(-1, a.CompareTo(b));
             Assert.True(a.CompareTo(-2) > 0);
             Assert.Equal(-3, (int)Real.Pow(new Real(-3), 1));
+
+            // NaN equals nothing; infinities order by their sign.
+            Real nan = Real.NaN, pinf = Real.PositiveInfinity, ninf = Real.NegativeInfinity;
+            Assert.False(nan == b);
+            Assert.False(pinf == ninf);
+            Assert.True(pinf > b && ninf < a && pinf > 1.0);
+            var sorted = new List<Real> { pinf, b, ninf, a };
+            sorted.Sort();
+            Assert.Equal(new[] { double.NegativeInfinity, -1.5, 2, double.PositiveInfinity }, sorted.Select(r => r.DoubleValue));
+            Assert.Equal(new Real(1.5).GetHashCode(), Real.Parse("1.5").GetHashCode());
         }
 
         [Fact]

@@ -191,6 +191,14 @@ namespace InterReg.Tests
             main.ucPointEdit1.CurrentListID = 1;
             Paint(2, 2);
             Assert.Single(Points(1));
+
+            // A list after a removed one gets an ID above every ID in use, also in a set brought in.
+            lists.Rows.Add(lists.NewRow());
+            lists.Rows.Remove(lists.Rows[1]);
+            lists.Rows.Add(lists.NewRow());
+            Assert.Equal(4, lists.Rows[2]["ID"]);
+            main.CurrentPlotter.DS = main.CurrentPlotter.DS.Copy();
+            Assert.Equal(5, main.CurrentPlotter.DS.Tables["PointLists"].NewRow()["ID"]);
         }
 
         [Fact]

@@ -46,7 +46,7 @@ public class simpsonq
             // between two halvings divided by 15 estimates the remaining error.
             x = Real.Abs((Previous - Estimate)) / 15;
             Counter = Counter + 1;
-        } while (x > epsilon && h > epsilon && Counter < MaxIter);
+        } while ((x > epsilon || Counter < 2) && h > epsilon && Counter < MaxIter);
 
         I = Estimate;
         return I;

@@ -85,7 +85,7 @@ namespace InterReg
 
             Real ak = MinX;
             Real bk = ak + step;
-            while (bk < MaxX)
+            while (bk < MaxX + step / 2)
             {
                 // A root is only looked for where the difference changes sign between interval
                 // ends, so touching points without a sign change are missed.

@@ -162,7 +162,7 @@ namespace InterReg
 
             Real ak = MinX;
             Real bk = ak + step;
-            while (bk < MaxX)
+            while (bk < MaxX + step / 2)
             {
                 // Extremes are found as sign changes of the first derivative; inflection points
                 // without a sign change are not reported.

@@ -131,8 +131,8 @@ namespace InterReg
             double[] genome;
             double best;
             ga.GetBest(out genome, out best);
-            // An error-free fit is treated as reached and stops the search early.
-            if (Math.Abs(best) < AP.Math.MachineEpsilon)
+            // An error-free fit, fitness 100 (FQS), is treated as reached and stops the search early.
+            if (Math.Abs(best - 100) < AP.Math.MachineEpsilon)
                 {
                     Cancel = true;
                     return;

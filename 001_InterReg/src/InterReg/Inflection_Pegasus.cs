@@ -33,8 +33,8 @@ namespace InterReg
             Real X1 = this.MinX;
 
             Real X2 = X1 + Intervall;
-            // The last step stops short of MaxX, so a root in the final interval can be missed.
-            while (X2 < this.MaxX)
+            // Half a step beyond MaxX lets the last interval, which ends on MaxX, be checked too.
+            while (X2 < this.MaxX + Intervall / 2)
             {
                 if (Real.Sign(FXDelegate(X1)) != Real.Sign(FXDelegate(X2)))
                 {

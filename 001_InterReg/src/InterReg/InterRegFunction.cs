@@ -43,7 +43,7 @@ namespace InterReg
 
             //initialize the Parser and add 26 dummy parameters
             Parser = new Welriria.MathParser.MathParser();
-            Parser.CultureInfo = System.Threading.Thread.CurrentThread.CurrentUICulture;
+            Parser.CultureInfo = System.Threading.Thread.CurrentThread.CurrentCulture;
             Parser.OptimizationOn = true;
 
             //add 26 variables
@@ -186,7 +186,7 @@ namespace InterReg
             String ret;
 
             string ss = this.pUserDefinedTherm;
-            if (ss.Length == 0)
+            if (string.IsNullOrEmpty(ss))
             {
                 return "";
             }

@@ -77,10 +77,13 @@ namespace InterReg
 
             HasResult = true;
 
-            // A single point returns its X directly; Median and MedianY are not assigned on this
-            // path.
+            // A single point is its own median.
             if (rowcount == 1)
-                return pointsX[0];
+            {
+                Median = pointsX[0];
+                MedianY = pointsY[0];
+                return Median;
+            }
 
             // Sorting by X carries each Y along with it, so the pairs stay together for MedianY.
             spline3.heapsortpoints(ref pointsX, ref pointsY, pointsX.Length);

@@ -258,6 +258,12 @@ namespace InterReg
 		[DllImport("mpfr", EntryPoint = "mpfr_set_zero", CallingConvention = CallingConvention.Cdecl)]
 		private static extern void mpfr_set_zero(ref mpfr_t rop, int i);
 
+		[DllImport("mpfr", EntryPoint = "mpfr_nan_p", CallingConvention = CallingConvention.Cdecl)]
+		private static extern int mpfr_nan_p(ref mpfr_t op);
+
+		[DllImport("mpfr", EntryPoint = "mpfr_inf_p", CallingConvention = CallingConvention.Cdecl)]
+		private static extern int mpfr_inf_p(ref mpfr_t op);
+
 		#endregion
 
 
@@ -323,12 +329,11 @@ namespace InterReg
 		#region Standard overrides
 
 		/// <summary>
-		/// Hashes the native struct, which includes the limb pointer, so two equal values in
-		/// different objects can hash differently.
+		/// Hashes the value as a double, so two equal values in different objects hash alike.
 		/// </summary>
 		public override int GetHashCode()
 		{
-			return _pointer.GetHashCode();
+			return DoubleValue.GetHashCode();
 		}
 
 		public override bool Equals(object obj)
@@ -516,25 +521,31 @@ namespace InterReg
 
 		#region CompareTo
 		/// <summary>
-		/// Compares only the native values; the NaN and infinity flags are not consulted here.
+		/// Compares the native values of two finite Reals. A flagged value orders by its flags:
+		/// NaN before -Inf, -Inf before every finite value, +Inf after it.
 		/// </summary>
 		public int CompareTo(Real other)
 		{
+			if (!IsDefined || !other.IsDefined)
+				return (m_NaN ? 0 : m_NInf ? 1 : m_PInf ? 3 : 2).CompareTo(other.m_NaN ? 0 : other.m_NInf ? 1 : other.m_PInf ? 3 : 2);
 			return mpfr_cmp(ref _pointer, ref other._pointer);
 		}
 
 		public int CompareTo(int other)
 		{
+			if (!IsDefined) return CompareTo(new Real(other));
 			return mpfr_cmp_si(ref _pointer, other);
 		}
 
 		public int CompareTo(double other)
 		{
+			if (!IsDefined) return CompareTo(new Real(other));
 			return mpfr_cmp_d(ref _pointer, other);
 		}
 
 		public int CompareTo(uint other)
 		{
+			if (!IsDefined) return CompareTo(new Real(other));
 			return mpfr_cmp_ui(ref _pointer, other);
 		}
 
@@ -624,8 +635,9 @@ namespace InterReg
 			long c = 0;
 			bool negative = false;
 			// Buffer for mpfr_get_str. It must hold "precision" digits plus a possible leading
-			// minus sign and the terminating zero byte, hence precision + 2.
-			String s = new string(' ', precision + 2);
+			// minus sign and the terminating zero byte, hence precision + 2, and MPFR asks for at
+			// least 7 bytes.
+			String s = new string(' ', Math.Max(precision + 2, 7));
 			IntPtr tmp = Marshal.StringToHGlobalAnsi(s);
 
 			// MPFR writes only the significant digits, with no decimal point, and returns the
@@ -644,9 +656,10 @@ namespace InterReg
 			s = s.TrimEnd('.');
 			s = s.TrimEnd('0');
 
-			// A zero value comes back as all zeros with exponent 0. After trimming, that leaves an
-			// empty string, which would break Substring below, so "0" is returned directly.
-			if (c == 0 && s.Equals(""))
+			// A zero value comes back as all zeros with exponent 0, a negative zero with a minus
+			// before them. After trimming, that leaves an empty string or a lone minus, which would
+			// break Substring below, so "0" is returned directly.
+			if (c == 0 && s.TrimStart('-').Equals(""))
 			{
 				return "0";
 			}
@@ -849,7 +862,7 @@ namespace InterReg
 
 			// Goes through the invariant string form. NumberStyles.Any is needed because ToString
 			// can produce an exponent such as "1.5e2".
-			return decimal.Parse(this.ToString(), NumberStyles.Any);
+			return decimal.Parse(this.ToString(), NumberStyles.Any, CultureInfo.InvariantCulture);
 		}
 
 		#endregion
@@ -913,6 +926,17 @@ namespace InterReg
 				return r;
 			}
 		}
+
+		/// <summary>
+		/// Moves a native NaN or infinity, as MPFR gives it for a zero divisor, into the flags.
+		/// </summary>
+		private Real FlagNative()
+		{
+			m_NaN = mpfr_nan_p(ref _pointer) != 0;
+			m_PInf = mpfr_inf_p(ref _pointer) != 0 && mpfr_cmp_si(ref _pointer, 0) > 0;
+			m_NInf = mpfr_inf_p(ref _pointer) != 0 && mpfr_cmp_si(ref _pointer, 0) < 0;
+			return this;
+		}
 		#endregion
 
 		#region Arithmetic and Special Operators
@@ -928,9 +952,9 @@ namespace InterReg
 		public static Real operator +(Real r1, Real r2)
 		{
 			Real r = new Real();
-			// Special values are checked in a fixed order: NaN first, then -Inf, then +Inf. For
-			// example, (-Inf) + (+Inf) yields -Inf because the -Inf test comes first.
-			if (r1.m_NaN || r2.m_NaN)
+			// Special values are checked in a fixed order: NaN first, then -Inf, then +Inf.
+			// (-Inf) + (+Inf) has no value and yields NaN.
+			if (r1.m_NaN || r2.m_NaN || (r1.m_NInf && r2.m_PInf) || (r1.m_PInf && r2.m_NInf))
 			{
 				r.m_NaN = true;
 				return r;
@@ -1037,19 +1061,19 @@ namespace InterReg
 		public static Real operator -(Real r1, Real r2)
 		{
 			Real r = new Real();
-			// Same check order as addition. The sign of an infinite operand is not flipped here,
-			// so r1 - (+Inf) gives +Inf.
-			if (r1.m_NaN || r2.m_NaN)
+			// Same check order as addition. The sign of an infinite r2 is flipped, so r1 - (+Inf)
+			// gives -Inf, and an infinity less itself NaN.
+			if (r1.m_NaN || r2.m_NaN || (r1.m_NInf && r2.m_NInf) || (r1.m_PInf && r2.m_PInf))
 			{
 				r.m_NaN = true;
 				return r;
 			}
-			if (r1.m_NInf || r2.m_NInf)
+			if (r1.m_NInf || r2.m_PInf)
 			{
 				r.m_NInf = true;
 				return r;
 			}
-			if (r1.m_PInf || r2.m_PInf)
+			if (r1.m_PInf || r2.m_NInf)
 			{
 				r.m_PInf = true;
 				return r;
@@ -1106,12 +1130,12 @@ namespace InterReg
 			}
 			if (r2.m_NInf)
 			{
-				r.m_NInf = true;
+				r.m_PInf = true;
 				return r;
 			}
 			if (r2.m_PInf)
 			{
-				r.m_PInf = true;
+				r.m_NInf = true;
 				return r;
 			}
 			// mpfr_ui_sub computes r1 - r2 with the unsigned operand first, so the order of
@@ -1135,12 +1159,12 @@ namespace InterReg
 			}
 			if (r.m_NInf)
 			{
-				res.m_NInf = true;
+				res.m_PInf = true;
 				return res;
 			}
 			if (r.m_PInf)
 			{
-				res.m_PInf = true;
+				res.m_NInf = true;
 				return res;
 			}
 			// Negate repeats the special-value checks. Only finite values reach it from here.
@@ -1215,7 +1239,7 @@ namespace InterReg
 		}
 
 		/// <summary>
-		/// Infinities keep their own sign here; only finite values are negated natively.
+		/// Infinities swap their flags here; only finite values are negated natively.
 		/// </summary>
 		public static Real Negate(Real r)
 		{
@@ -1227,12 +1251,12 @@ namespace InterReg
 			}
 			if (r.m_NInf)
 			{
-				res.m_NInf = true;
+				res.m_PInf = true;
 				return res;
 			}
 			if (r.m_PInf)
 			{
-				res.m_PInf = true;
+				res.m_NInf = true;
 				return res;
 			}
 			mpfr_neg(ref res._pointer, ref r._pointer, _roundmode);
@@ -1317,25 +1341,30 @@ namespace InterReg
 		public static Real operator /(Real r1, Real r2)
 		{
 			Real r = new Real();
-			if (r1.m_NaN || r2.m_NaN)
+			if (r1.m_NaN || r2.m_NaN || (!r1.IsDefined && !r2.IsDefined))
 			{
 				r.m_NaN = true;
 				return r;
 			}
-			if (r1.m_NInf || r2.m_NInf)
+			// A finite value over an infinity is zero.
+			if (!r2.IsDefined)
+			{
+				mpfr_set_ui(ref r._pointer, 0, _roundmode);
+				return r;
+			}
+			if (r1.m_NInf)
 			{
 				r.m_NInf = true;
 				return r;
 			}
-			if (r1.m_PInf || r2.m_PInf)
+			if (r1.m_PInf)
 			{
 				r.m_PInf = true;
 				return r;
 			}
-			// Division by a finite zero is left to MPFR. Only the flag cases above are handled in
-			// this class.
+			// Division by a finite zero is left to MPFR; its infinity or NaN goes to the flags.
 			mpfr_div(ref r._pointer, ref r1._pointer, ref r2._pointer, _roundmode);
-			return r;
+			return r.FlagNative();
 		}
 
 		/// <summary>
@@ -1365,7 +1394,7 @@ namespace InterReg
 				return r;
 			}
 			mpfr_div_ui(ref r._pointer, ref r1._pointer, r2, _roundmode);
-			return r;
+			return r.FlagNative();
 		}
 
 		/// <summary>
@@ -1404,19 +1433,15 @@ namespace InterReg
 				r.m_NaN = true;
 				return r;
 			}
-			if (r2.m_NInf)
+			// A finite value over an infinity is zero.
+			if (r2.m_NInf || r2.m_PInf)
 			{
-				r.m_NInf = true;
-				return r;
-			}
-			if (r2.m_PInf)
-			{
-				r.m_PInf = true;
+				mpfr_set_ui(ref r._pointer, 0, _roundmode);
 				return r;
 			}
 			// mpfr_ui_div computes r1 / r2 with the unsigned value as the dividend.
 			mpfr_ui_div(ref r._pointer, r1, ref r2._pointer, _roundmode);
-			return r;
+			return r.FlagNative();
 		}
 
 		/// <summary>
@@ -1533,8 +1558,7 @@ namespace InterReg
 		/// <returns></returns>
 		public static int Sign(Real r)
 		{
-			// The comparison is made against the double 0 through mpfr_cmp_d. The flags are not
-			// checked.
+			// The comparison is made against the double 0; infinities give their sign, NaN gives 0.
 			if (r > 0)
 				return 1;
 			if (r < 0)
@@ -1659,8 +1683,8 @@ namespace InterReg
 		/// <returns>r1^r2</returns>
 		public static Real Pow(Real r, Real i)
 		{
-			// Only the base is checked for special values here. The exponent is passed to MPFR as
-			// is.
+			// Only the base is checked for special values here. The exponent is passed to MPFR, a
+			// flagged one as the matching special value.
 			Real r1 = new Real();
 			if (r.m_NaN)
 			{
@@ -1677,8 +1701,14 @@ namespace InterReg
 				r1.m_PInf = true;
 				return r1;
 			}
-			mpfr_pow(ref r1._pointer, ref r._pointer, ref i._pointer, _roundmode);
-			return r1;
+			Real e = i;
+			if (!i.IsDefined)
+			{
+				e = new Real();
+				mpfr_set_d(ref e._pointer, i.DoubleValue, _roundmode);
+			}
+			mpfr_pow(ref r1._pointer, ref r._pointer, ref e._pointer, _roundmode);
+			return i.IsDefined ? r1 : r1.FlagNative();
 		}
 
 		/// <summary>
@@ -1822,7 +1852,7 @@ namespace InterReg
 			}
 			if (r.m_NInf)
 			{
-				res.m_NInf = true;
+				res.m_PInf = true;
 				return res;
 			}
 			if (r.m_PInf)
@@ -2052,7 +2082,7 @@ namespace InterReg
 			}
 			if (r.m_NInf)
 			{
-				res.m_NInf = true;
+				mpfr_set_ui(ref res._pointer, 0, _roundmode);
 				return res;
 			}
 			if (r.m_PInf)
@@ -2079,7 +2109,7 @@ namespace InterReg
 			}
 			if (r.m_NInf)
 			{
-				res.m_NInf = true;
+				mpfr_set_ui(ref res._pointer, 0, _roundmode);
 				return res;
 			}
 			if (r.m_PInf)
@@ -2106,7 +2136,7 @@ namespace InterReg
 			}
 			if (r.m_NInf)
 			{
-				res.m_NInf = true;
+				mpfr_set_ui(ref res._pointer, 0, _roundmode);
 				return res;
 			}
 			if (r.m_PInf)
@@ -2627,7 +2657,8 @@ namespace InterReg
 		/// <returns>op1 less than op2</returns>
 		public static bool operator <(Real op1, Real op2)
 		{
-			return mpfr_cmp(ref op1._pointer, ref op2._pointer) < 0;
+			// Infinities order by their flags (CompareTo); NaN compares false.
+			return !op1.m_NaN && !op2.m_NaN && op1.CompareTo(op2) < 0;
 		}
 
 		/// <summary>
@@ -2638,7 +2669,7 @@ namespace InterReg
 		/// <returns>op1 greater than op2</returns>
 		public static bool operator >(Real op1, Real op2)
 		{
-			return mpfr_cmp(ref op1._pointer, ref op2._pointer) > 0;
+			return !op1.m_NaN && !op2.m_NaN && op1.CompareTo(op2) > 0;
 		}
 
 		/// <summary>
@@ -2649,7 +2680,7 @@ namespace InterReg
 		/// <returns>op1 greater than or equal op2</returns>
 		public static bool operator >=(Real op1, Real op2)
 		{
-			return mpfr_cmp(ref op1._pointer, ref op2._pointer) >= 0;
+			return !op1.m_NaN && !op2.m_NaN && op1.CompareTo(op2) >= 0;
 		}
 
 		/// <summary>
@@ -2660,7 +2691,7 @@ namespace InterReg
 		/// <returns>op1 less than or equal op2</returns>
 		public static bool operator <=(Real op1, Real op2)
 		{
-			return mpfr_cmp(ref op1._pointer, ref op2._pointer) <= 0;
+			return !op1.m_NaN && !op2.m_NaN && op1.CompareTo(op2) <= 0;
 		}
 
 		/// <summary>
@@ -2672,7 +2703,8 @@ namespace InterReg
 		public static bool operator ==(Real op1, Real op2)
 		{
 			// Two null references are equal, and a null reference never equals a non-null one.
-			// Only when neither operand is null is the native comparison reached.
+			// Only when neither operand is null is the value comparison reached, where NaN equals
+			// nothing and an infinity only the one of its sign.
 			if (ReferenceEquals(null, op1))
 			{
 				return ReferenceEquals(null, op2);
@@ -2682,7 +2714,7 @@ namespace InterReg
 				return ReferenceEquals(null, op1);
 			}
 
-			return mpfr_cmp(ref op1._pointer, ref op2._pointer) == 0;
+			return !op1.m_NaN && !op2.m_NaN && op1.CompareTo(op2) == 0;
 		}
 
 		/// <summary>
@@ -2702,7 +2734,7 @@ namespace InterReg
 			{
 				return !ReferenceEquals(null, op1);
 			}
-			return !(mpfr_cmp(ref op1._pointer, ref op2._pointer) == 0);
+			return !(op1 == op2);
 		}
 
 		/// <summary>
@@ -2713,8 +2745,8 @@ namespace InterReg
 		/// <returns>op1 less than op2</returns>
 		public static bool operator <(Real op1, double op2)
 		{
-			// Compares the native value with the double. The flags of op1 are not consulted.
-			return mpfr_cmp_d(ref op1._pointer, op2) < 0;
+			// Compares the native value with the double; a flagged op1 orders by its flags.
+			return !op1.m_NaN && op1.CompareTo(op2) < 0;
 		}
 
 		/// <summary>
@@ -2725,7 +2757,7 @@ namespace InterReg
 		/// <returns>op1 greater than op2</returns>
 		public static bool operator >(Real op1, double op2)
 		{
-			return mpfr_cmp_d(ref op1._pointer, op2) > 0;
+			return !op1.m_NaN && op1.CompareTo(op2) > 0;
 		}
 
 		/// <summary>
@@ -2736,7 +2768,7 @@ namespace InterReg
 		/// <returns>op1 greater than or equal op2</returns>
 		public static bool operator >=(Real op1, double op2)
 		{
-			return mpfr_cmp_d(ref op1._pointer, op2) >= 0;
+			return !op1.m_NaN && op1.CompareTo(op2) >= 0;
 		}
 
 		/// <summary>
@@ -2747,7 +2779,7 @@ namespace InterReg
 		/// <returns>op1 less than or equal op2</returns>
 		public static bool operator <=(Real op1, double op2)
 		{
-			return mpfr_cmp_d(ref op1._pointer, op2) <= 0;
+			return !op1.m_NaN && op1.CompareTo(op2) <= 0;
 		}
 
 		/// <summary>
@@ -2758,7 +2790,7 @@ namespace InterReg
 		/// <returns>op1 equals op2</returns>
 		public static bool operator ==(Real op1, double op2)
 		{
-			return mpfr_cmp_d(ref op1._pointer, op2) == 0;
+			return !op1.m_NaN && op1.CompareTo(op2) == 0;
 		}
 
 		/// <summary>
@@ -2769,7 +2801,7 @@ namespace InterReg
 		/// <returns>op1 doesn't equal op2</returns>
 		public static bool operator !=(Real op1, double op2)
 		{
-			return !(mpfr_cmp_d(ref op1._pointer, op2) == 0);
+			return !(op1 == op2);
 		}
 		#endregion Comparison Operators
 
@@ -2968,8 +3000,12 @@ namespace InterReg
 			string val = reader.ReadInnerXml();
 			Real r = Real.Parse(val);
 			// The value is copied into this instance's existing native storage, so it is rounded
-			// to this object's current precision, not to the parsed one.
+			// to this object's current precision, not to the parsed one; NaN and infinities are
+			// carried by the flags.
 			mpfr_set(ref _pointer, ref r._pointer, _roundmode);
+			m_NaN = r.m_NaN;
+			m_PInf = r.m_PInf;
+			m_NInf = r.m_NInf;
 		}
 
 		public void WriteXml(XmlWriter writer)

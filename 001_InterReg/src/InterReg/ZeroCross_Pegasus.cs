@@ -41,7 +41,7 @@ namespace InterReg
             Real step = (MaxX - MinX) / 10000;
             Real x0 = MinX;
             Real x1 = x0 + step;
-            while (x1 < MaxX)
+            while (x1 < MaxX + step / 2)
             {
     
                 if (Real.Sign(FXDelegate(x0)) != Real.Sign(FXDelegate(x1)))

@@ -31,7 +31,7 @@ namespace InterReg
             Colors.Add(Color.Fuchsia);
             Colors.Add(Color.Tomato);
             Colors.Add(Color.DarkGoldenrod);
-            Colors.Add(Color.Crimson);
+            Colors.Add(Color.Chocolate);
             Colors.Add(Color.Teal);
             Colors.Add(Color.DarkOrchid);
             Colors.Add(Color.DarkViolet);

@@ -143,6 +143,7 @@ namespace InterReg
                 pMenu.Commands[0].Commands.Remove(pMenuItem);
                 MRUCount -= 1;
                 ShowSeparator();
+                ReorderMnemomics();
 
                 SaveMRUFileList();
             }

@@ -137,10 +137,12 @@ namespace InterReg
                         DS.ReadXml(reader, XmlReadMode.Auto);
                     }
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
-                    // A file that cannot be read is replaced by an empty library in memory. The
-                    // file on disk is overwritten only if the user changes something and confirms.
+                    // A file that cannot be read is reported and replaced by an empty library in
+                    // memory. The file on disk is overwritten only if the user changes something
+                    // and confirms.
+                    Program.ErrMsgBox(ex.Message);
                     NewDataset();
                 }
             }

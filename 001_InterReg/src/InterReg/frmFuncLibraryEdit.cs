@@ -33,12 +33,12 @@ namespace InterReg
 
         /// <summary>
         /// The formula is read as ucFunction reads it: parameters A to Z, the constant NP, numbers
-        /// in the UI culture.
+        /// in the formatting culture.
         /// </summary>
         private bool IsValid()
         {
             Welriria.MathParser.MathParser Parser = new Welriria.MathParser.MathParser();
-            Parser.CultureInfo = Thread.CurrentThread.CurrentUICulture;
+            Parser.CultureInfo = Thread.CurrentThread.CurrentCulture;
             for (char l = 'A'; l <= 'Z'; l++)
                 Parser.SetVariable(l.ToString(), (Real)0, null);
             Parser.CreateConstant("NP", (Real)0);

@@ -913,7 +913,7 @@ namespace InterReg
 
 			// The size box can be typed into, so its text is checked here. GraphFont still falls
 			// back to 8 pt if it cannot be read.
-			if(!KS.Common.Strings.IsNumeric(cboFontSize.Text))
+			if(!KS.Common.Strings.IsNumeric(cboFontSize.Text) || Convert.ToDouble(cboFontSize.Text) <= 0)
 			{
 				Program.ErrMsgBox(Properties.Resources.GS03);
 				cboFontSize.Focus();

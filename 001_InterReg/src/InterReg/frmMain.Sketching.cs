@@ -159,10 +159,16 @@ namespace InterReg
             ShowStatus(Resources.CalculatingCancel, true);
             EnableGUI(false);
 
-            ucGraphList1.RecalculateGraph(graph, true);
-            Calc2Cancel = null;
-            EnableGUI(true);
-            ShowStatus();
+            try
+            {
+                ucGraphList1.RecalculateGraph(graph, true);
+            }
+            finally
+            {
+                Calc2Cancel = null;
+                EnableGUI(true);
+                ShowStatus();
+            }
         }
 
         #endregion

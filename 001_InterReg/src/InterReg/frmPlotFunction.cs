@@ -35,8 +35,8 @@ namespace InterReg
             //This call is required by the Windows Form Designer.
             InitializeComponent(); 
             Parser = new MathParser();
-            // Numbers in the formula are read with the current UI culture.
-            Parser.CultureInfo = System.Threading.Thread.CurrentThread.CurrentUICulture;
+            // Numbers in the formula are read with the current formatting culture.
+            Parser.CultureInfo = System.Threading.Thread.CurrentThread.CurrentCulture;
             Parser.DeleteVar("Y"); //! In this context the independent variable is 'X'
         }
 

@@ -25,9 +25,9 @@ namespace InterReg
             if (!DesignMode)
             {
                 Parser = new Welriria.MathParser.MathParser();
-                // Numbers are parsed with the UI culture, so the decimal separator in a formula
-                // matches what the user types.
-                Parser.CultureInfo = Thread.CurrentThread.CurrentUICulture;
+                // Numbers are parsed with the formatting culture, so the decimal separator in a
+                // formula matches what the user types.
+                Parser.CultureInfo = Thread.CurrentThread.CurrentCulture;
                 // Every single letter A to Z is registered as a variable set to 0. Any of them may
                 // appear as a fit parameter, and CheckSyntax counts the ones used.
                 for (char l = 'A'; l <= 'Z'; l += (char)1)

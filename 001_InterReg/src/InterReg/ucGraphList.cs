@@ -137,6 +137,9 @@ namespace InterReg
             // Columns exist only after the grid is bound, so all column setup follows
             // GRD.SetDataset.
             this.SuspendLayout();
+            // The rows already in the set are not new: their check states follow the graphs'
+            // Visible flags below.
+            LastRowCount = DS.Tables[TableName].Rows.Count;
             GRD.SetDataset(DS, TableName);
 
             GridEXColumn col;
@@ -523,11 +526,18 @@ namespace InterReg
             Program.fMainForm.ShowStatus(Resources.CalculatingCancel, true);
             Program.fMainForm.EnableGUI(false);
 
-            RecalculateGraph(aGraph);
-            // The GUI is re-enabled and the status reset even when no graph could be recalculated.
-            Program.fMainForm.Calc2Cancel = null;
-            Program.fMainForm.EnableGUI(true);
-            Program.fMainForm.ShowStatus();
+            try
+                {
+                RecalculateGraph(aGraph);
+                }
+            finally
+                {
+                // The GUI is re-enabled and the status reset even when no graph could be
+                // recalculated, or its calculation failed.
+                Program.fMainForm.Calc2Cancel = null;
+                Program.fMainForm.EnableGUI(true);
+                Program.fMainForm.ShowStatus();
+                }
             }
 
         private void mnuRecalculate_Click(object sender, Janus.Windows.UI.CommandBars.CommandEventArgs e)
@@ -543,6 +553,8 @@ namespace InterReg
             Program.ResecCancellation();
             Program.fMainForm.ShowStatus(Resources.CalculatingCancel, true);
             Program.fMainForm.EnableGUI(false);
+            try
+            {
             foreach (DataRow row in DS.Tables[TableName].Rows)
                 {
                 // Rows without a key are skipped. Keys missing from the plotter are passed over
@@ -565,10 +577,13 @@ namespace InterReg
                       break;
                       }
                 }
-
+            }
+            finally
+            {
             Program.fMainForm.Calc2Cancel = null;
             Program.fMainForm.EnableGUI(true);
             Program.fMainForm.ShowStatus();
+            }
             }
 
         private void mnuRecalculateAll_Click(object sender, Janus.Windows.UI.CommandBars.CommandEventArgs e)

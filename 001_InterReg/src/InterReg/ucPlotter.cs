@@ -140,6 +140,12 @@ namespace InterReg
                         m_DS.Dispose();
                     InitDataSet();
                 }
+                else
+                {
+                    // A complete set brought in gets the new-row rules of the tables built here.
+                    m_DS.Tables["Points"].TableNewRow += new DataTableNewRowEventHandler(Points_TableNewRow);
+                    m_DS.Tables["PointLists"].TableNewRow += new DataTableNewRowEventHandler(Lists_TableNewRow);
+                }
 
                 // The plot area always draws from the "Points" table of the current DataSet. It
                 // must be re-pointed whenever m_DS changes.
@@ -368,10 +374,10 @@ namespace InterReg
         private void Lists_TableNewRow(object sender, DataTableNewRowEventArgs e)
         {
             
-            // The new ID is the row count plus one. With rows 1..n this gives n+1, for example 3
-            // rows give ID 4. Once rows have been deleted this can repeat an ID that is still in
-            // use.
-            e.Row["ID"] = e.Row.Table.Rows.Count + 1;
+            // The new ID is the highest ID plus one, so IDs left by deleted rows are not reused
+            // while a higher one is still in use; an empty table starts at 1.
+            object maxID = e.Row.Table.Compute("MAX(ID)", "");
+            e.Row["ID"] = (maxID is DBNull ? 0 : Convert.ToInt32(maxID)) + 1;
         }
 
 

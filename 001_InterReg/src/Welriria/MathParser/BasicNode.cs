@@ -13,6 +13,7 @@ namespace Welriria.MathParser
 
         public override IConvertible GetValue()
         {
+            if (this.Value is string) return this.Value;
             return this.GetValueAsDouble();
         }
 
