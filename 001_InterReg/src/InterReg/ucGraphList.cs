@@ -554,7 +554,7 @@ namespace InterReg
             Program.fMainForm.ShowStatus(Resources.CalculatingCancel, true);
             Program.fMainForm.EnableGUI(false);
             try
-            {
+                {
             foreach (DataRow row in DS.Tables[TableName].Rows)
                 {
                 // Rows without a key are skipped. Keys missing from the plotter are passed over
@@ -577,13 +577,13 @@ namespace InterReg
                       break;
                       }
                 }
-            }
+                }
             finally
-            {
+                {
             Program.fMainForm.Calc2Cancel = null;
             Program.fMainForm.EnableGUI(true);
             Program.fMainForm.ShowStatus();
-            }
+                }
             }
 
         private void mnuRecalculateAll_Click(object sender, Janus.Windows.UI.CommandBars.CommandEventArgs e)
