@@ -928,13 +928,17 @@ namespace InterReg
 		}
 
 		/// <summary>
-		/// Moves a native NaN or infinity, as MPFR gives it for a zero divisor, into the flags.
+		/// Moves a native NaN or infinity, as MPFR gives it for a zero divisor, into the flags of
+		/// a fresh result, whose flags are all still false.
 		/// </summary>
 		private Real FlagNative()
 		{
 			m_NaN = mpfr_nan_p(ref _pointer) != 0;
-			m_PInf = mpfr_inf_p(ref _pointer) != 0 && mpfr_cmp_si(ref _pointer, 0) > 0;
-			m_NInf = mpfr_inf_p(ref _pointer) != 0 && mpfr_cmp_si(ref _pointer, 0) < 0;
+			if (mpfr_inf_p(ref _pointer) != 0)
+			{
+				m_PInf = mpfr_cmp_si(ref _pointer, 0) > 0;
+				m_NInf = !m_PInf;
+			}
 			return this;
 		}
 		#endregion
