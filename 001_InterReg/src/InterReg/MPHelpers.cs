@@ -32,7 +32,7 @@ namespace InterReg
             // base10 is the number of integer digits. For 1234.5 with 9 digits, base10 is 4 and 5
             // decimals are kept. For 0.00123, base10 is -1 and 10 decimals are kept.
             int base10 = (int)(Math.Log10(Math.Abs(d)) + 1);
-            int digits = (int)(precision - base10);
+            int digits = precision - base10;
             // At least one decimal place is kept, so large values keep all of their integer
             // digits.
             if (digits < 1)
@@ -50,7 +50,7 @@ namespace InterReg
             // the requested precision.
             if (digits > precision)
             {
-                digits = (int)precision;
+                digits = precision;
             }
 
             return Math.Round(d, digits);
