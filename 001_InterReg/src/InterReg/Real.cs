@@ -849,10 +849,10 @@ namespace InterReg
 			double dValue = this.DoubleValue;
 			// The bound is decimal.MaxValue. Values beyond it in either direction cannot be
 			// represented and raise OverflowException.
-			if (dValue > (double) 79228162514264337593543950335M)
+			if (dValue > (double) decimal.MaxValue)
 				throw new OverflowException("Real value is out of decimal range.");
 
-			if (dValue < -(double) 79228162514264337593543950335M)
+			if (dValue < -(double) decimal.MaxValue)
 				throw new OverflowException("Real value is out of decimal range.");
 
 			// Magnitudes below 1e-28, the smallest non-zero decimal step, would round to zero
