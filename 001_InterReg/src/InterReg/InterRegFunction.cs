@@ -164,8 +164,7 @@ namespace InterReg
                     Parser.SetVariable(ParserVariables[i], Coefficients[i + 1], null);
                 }
 
-                Real ret = (Real)Parser.Evaluate();
-                return ret;
+                return (Real)Parser.Evaluate();
             }
             catch (Exception)
             {
