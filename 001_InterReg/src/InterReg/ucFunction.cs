@@ -30,7 +30,7 @@ namespace InterReg
                 Parser.CultureInfo = Thread.CurrentThread.CurrentCulture;
                 // Every single letter A to Z is registered as a variable set to 0. Any of them may
                 // appear as a fit parameter, and CheckSyntax counts the ones used.
-                for (char l = 'A'; l <= 'Z'; l += (char)1)
+                for (char l = 'A'; l <= 'Z'; l++)
                 {
                     Parser.SetVariable(l.ToString(), (InterReg.Real)0, null);
                 }
