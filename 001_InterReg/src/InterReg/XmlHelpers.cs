@@ -196,11 +196,11 @@ namespace InterReg
     {
       // This throws on null or malformed Base64. The exception is not caught here, so callers must
       // handle it.
-      byte[] toot = Convert.FromBase64String(value);
-      if (toot != null)
+      byte[] bytes = Convert.FromBase64String(value);
+      if (bytes != null)
       {
         var converter = new ImageConverter();
-        return converter.ConvertFrom(toot) as Image;
+        return converter.ConvertFrom(bytes) as Image;
       }
       return null;
     }
