@@ -81,13 +81,13 @@ namespace InterReg
 
                     case var case2 when case2 == StepSizes.Year:
                         {
-                            Result = (Real)(Result / 365);
+                            Result = Result / 365;
                             break;
                         }
 
                     case var case3 when case3 == StepSizes.Month:
                         {
-                            Result = (Real)(Result / 30);
+                            Result = Result / 30;
                             break;
                         }
                 }

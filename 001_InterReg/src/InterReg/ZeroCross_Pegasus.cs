@@ -47,7 +47,7 @@ namespace InterReg
                 if (Real.Sign(FXDelegate(x0)) != Real.Sign(FXDelegate(x1)))
                 {
 
-                    root = p.calcroot((Real)x0, (Real)x1, eps, maxiter, ref error);
+                    root = p.calcroot(x0, x1, eps, maxiter, ref error);
                     // A root is kept only when error is positive. It is stored as a double with Y
                     // = 0.
                     if (error > 0)
