@@ -73,19 +73,19 @@ namespace InterReg
 
                 switch (StepSize)
                 {
-                    case var @case when @case == StepSizes.None:
-                    case var case1 when case1 == StepSizes.Day:
+                    case StepSizes.None:
+                    case StepSizes.Day:
                         {
                             break;
                         }
 
-                    case var case2 when case2 == StepSizes.Year:
+                    case StepSizes.Year:
                         {
                             Result = Result / 365;
                             break;
                         }
 
-                    case var case3 when case3 == StepSizes.Month:
+                    case StepSizes.Month:
                         {
                             Result = Result / 30;
                             break;
