@@ -16,7 +16,7 @@ namespace InterReg
         /// Every graph gets the whole list, so references stored as keys can be resolved after
         /// loading.
         /// </summary>
-        public void FinalizeSerialization()
+        public void FinalizeDeserialization()
         {
             foreach (GraphBase gd in Values)
                 gd.FinalizeDeserialization(this);

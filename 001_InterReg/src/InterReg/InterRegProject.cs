@@ -10,7 +10,7 @@ namespace InterReg
     /// <summary>
     /// A project file: the settings of one plotter, its DataSet (points, point lists, graphs,
     /// interpolated values) and its graphs, written as XML with XmlSerializer. Graphs refer to
-    /// each other by key and are re-linked by GraphList.FinalizeSerialization after loading.
+    /// each other by key and are re-linked by GraphList.FinalizeDeserialization after loading.
     /// </summary>
     [Serializable]
     public class InterRegProject
@@ -87,7 +87,7 @@ namespace InterReg
             p.Graphs = new GraphList();
             foreach (GraphBase g in Graphs)
                 p.Graphs.Add(g.Key, g);
-            p.Graphs.FinalizeSerialization();
+            p.Graphs.FinalizeDeserialization();
             p.Modified = false;
         }
 
