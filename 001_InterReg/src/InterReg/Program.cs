@@ -168,7 +168,7 @@ namespace InterReg
         /// </summary>
         public static void LoadPrecision()
         {
-            int P = (int)Strings.GetSafeInteger( GetMySetting("Precision",  128),128);
+            int P = Strings.GetSafeInteger( GetMySetting("Precision",  128),128);
             if (P < 32) P = 32;
             if (P > 4096) P = 4096;
             Precision = P;
@@ -191,7 +191,7 @@ namespace InterReg
 
         public static void LoadMaxIter()
         {
-            int P = (int)Strings.GetSafeInteger(GetMySetting("MaxIter", 1000), 1000);
+            int P = Strings.GetSafeInteger(GetMySetting("MaxIter", 1000), 1000);
             if ( P < 10) P = 10;
             if (P > 1000000) P = 1000000;
             MaxIter = P;
@@ -213,7 +213,7 @@ namespace InterReg
 
         public static void LoadRoundResults()
         {
-            int P = (int)Strings.GetSafeInteger(GetMySetting("RoundResultsDigits", 9), 9);
+            int P = Strings.GetSafeInteger(GetMySetting("RoundResultsDigits", 9), 9);
             if (P < 1) P = 1;
             if (P > 4096) P = 4096;
            RoundResultsDigits = P;
