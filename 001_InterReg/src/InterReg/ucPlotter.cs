@@ -69,7 +69,7 @@ namespace InterReg
         /// clear and a restore never overlap. A captured copy of the reference is locked, so
         /// replacing the field later could not unbalance Enter and Exit.
         /// </summary>
-        object LockMomentum = new object();
+        object HistoryLock = new object();
 
         public ucPlotter()
         {
@@ -760,7 +760,7 @@ namespace InterReg
         public void HistorySetUndoPoint()
         {
             bool lockWasTaken = false;
-            var temp = LockMomentum;
+            var temp = HistoryLock;
             try
             {
                 Monitor.Enter(temp, ref lockWasTaken);
@@ -784,7 +784,7 @@ namespace InterReg
         public void HistoryClear()
         {
             bool lockWasTaken = false;
-            var temp = LockMomentum;
+            var temp = HistoryLock;
             try
             {
                 Monitor.Enter(temp, ref lockWasTaken);
@@ -826,7 +826,7 @@ namespace InterReg
             
             
             bool lockWasTaken = false;
-            var temp = LockMomentum;
+            var temp = HistoryLock;
             try
             {
                 Monitor.Enter(temp, ref lockWasTaken);
@@ -866,7 +866,7 @@ namespace InterReg
                 return;
 
             bool lockWasTaken = false;
-            var temp = LockMomentum;
+            var temp = HistoryLock;
             try
             {
                 Monitor.Enter(temp, ref lockWasTaken);
