@@ -470,8 +470,8 @@ namespace InterReg
              // the current zoom; keepRange (the first calculation) leaves the dialog's range.
              if (graph is CrossingBase && !keepRange)
                  {
-                 ((CrossingBase)graph).MinX = (Real)Program.fMainForm.CurrentPlotter.XMinView;
-                 ((CrossingBase)graph).MaxX = (Real)Program.fMainForm.CurrentPlotter.XMaxView;
+                 ((CrossingBase)graph).MinX = Program.fMainForm.CurrentPlotter.XMinView;
+                 ((CrossingBase)graph).MaxX = Program.fMainForm.CurrentPlotter.XMaxView;
                  }
              if (graph.SupportsThreaded)
                  {
