@@ -25,7 +25,7 @@ namespace InterReg {
        {
             get 
             {
-                if (XAxisDataType == InterReg.AxisDataTypes.axNumber)
+                if (XAxisDataType == InterReg.AxisDataTypes.axNumeric)
                     return Convert.ToDouble(txtXMin.Text);
                 else
                     return KS.Common.clsDoubleConvert.Date2Double(Convert.ToDateTime(txtXMin.Text)); 
@@ -35,7 +35,7 @@ namespace InterReg {
             // back.
             set 
             {
-                if (XAxisDataType == InterReg.AxisDataTypes.axNumber)
+                if (XAxisDataType == InterReg.AxisDataTypes.axNumeric)
                     txtXMin.Text = value.ToString();
                 else
                     txtXMin.Text = KS.Common.clsDoubleConvert.Double2Date(value).ToString("G"); 
@@ -48,14 +48,14 @@ namespace InterReg {
         {
             get 
             {
-                if (XAxisDataType == InterReg.AxisDataTypes.axNumber)
+                if (XAxisDataType == InterReg.AxisDataTypes.axNumeric)
                     return Convert.ToDouble(txtXMax.Text);
                 else
                     return KS.Common.clsDoubleConvert.Date2Double(Convert.ToDateTime(txtXMax.Text));
             }
             set
             {
-                if (XAxisDataType == InterReg.AxisDataTypes.axNumber)
+                if (XAxisDataType == InterReg.AxisDataTypes.axNumeric)
                     txtXMax.Text = value.ToString();
                 else
                     txtXMax.Text = KS.Common.clsDoubleConvert.Double2Date(value).ToString("G");
@@ -76,7 +76,7 @@ namespace InterReg {
 
         bool IsValid()
         {
-            if (XAxisDataType == AxisDataTypes.axNumber)
+            if (XAxisDataType == AxisDataTypes.axNumeric)
             {
                 if (!KS.Common.Strings.IsNumeric(txtXMin.Text))
                 {

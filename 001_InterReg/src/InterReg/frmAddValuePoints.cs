@@ -21,7 +21,7 @@ namespace InterReg
 		/// Set this before assigning XMin or XMax. The setters format the text by this type, and
 		/// the getters parse it back the same way.
 		/// </summary>
-		public AxisDataTypes XAxisDataType = AxisDataTypes.Double;
+		public AxisDataTypes XAxisDataType = AxisDataTypes.axNumeric;
 		private Janus.Windows.EditControls.UIGroupBox uiGroupBox3;
 		private Janus.Windows.EditControls.UIComboBox cboDataSource;
 		private Janus.Windows.EditControls.UIGroupBox uiGroupBox2;
@@ -52,7 +52,7 @@ namespace InterReg
 		{
 			get
 			{
-				if (XAxisDataType==AxisDataTypes.Double)
+				if (XAxisDataType==AxisDataTypes.axNumeric)
 					return Convert.ToDouble(this.txtXMin.Text);
 				else
 					return clsDoubleConvert.Date2Double(Convert.ToDateTime(this.txtXMin.Text));
@@ -62,7 +62,7 @@ namespace InterReg
 				
 				// Writes the value in current-culture format ("G" for dates) so that the getter
 				// can parse it back with Convert.
-				if (XAxisDataType==AxisDataTypes.Double)
+				if (XAxisDataType==AxisDataTypes.axNumeric)
 					this.txtXMin.Text = value.ToString();
 				else
 					this.txtXMin.Text = clsDoubleConvert.Double2Date(value).ToString("G");
@@ -74,14 +74,14 @@ namespace InterReg
 		{
 			get
 			{
-				if (XAxisDataType==AxisDataTypes.Double)
+				if (XAxisDataType==AxisDataTypes.axNumeric)
 					return Convert.ToDouble(this.txtXMax.Text);
 				else
 					return clsDoubleConvert.Date2Double(Convert.ToDateTime(this.txtXMax.Text));
 			}
 			set
 			{
-				if (XAxisDataType==AxisDataTypes.Double)
+				if (XAxisDataType==AxisDataTypes.axNumeric)
 					this.txtXMax.Text = value.ToString();
 				else
 					this.txtXMax.Text = clsDoubleConvert.Double2Date(value).ToString("G");
@@ -101,7 +101,7 @@ namespace InterReg
 
 		private bool IsValid()
 		{
-			if (XAxisDataType==AxisDataTypes.Double)
+			if (XAxisDataType==AxisDataTypes.axNumeric)
 			{
 				if (!KS.Common.Strings.IsNumeric(this.txtXMin.Text))
 				{

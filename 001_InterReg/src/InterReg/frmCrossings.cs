@@ -17,7 +17,7 @@ namespace InterReg
 		/// True only once OK is pressed. Cancel or closing the window leaves it false.
 		/// </summary>
 		public bool bOK = false;
-		public AxisDataTypes XAxisDataType = AxisDataTypes.Double;
+		public AxisDataTypes XAxisDataType = AxisDataTypes.axNumeric;
 		/// <summary>
 		/// Guards the one-time default selection, because Activated fires every time the window
 		/// regains focus.
@@ -79,7 +79,7 @@ namespace InterReg
 		{
 			get
 			{
-				if (XAxisDataType==AxisDataTypes.Double)
+				if (XAxisDataType==AxisDataTypes.axNumeric)
 					return Convert.ToDouble(this.txtXMin.Text);
 				else
 					return clsDoubleConvert.Date2Double(Convert.ToDateTime(this.txtXMin.Text));
@@ -89,7 +89,7 @@ namespace InterReg
 				
 				// The text format depends on XAxisDataType, so set that field before this
 				// property.
-				if (XAxisDataType==AxisDataTypes.Double)
+				if (XAxisDataType==AxisDataTypes.axNumeric)
 					this.txtXMin.Text = value.ToString();
 				else
 					this.txtXMin.Text = clsDoubleConvert.Double2Date(value).ToString("G");
@@ -101,14 +101,14 @@ namespace InterReg
 		{
 			get
 			{
-				if (XAxisDataType==AxisDataTypes.Double)
+				if (XAxisDataType==AxisDataTypes.axNumeric)
 					return Convert.ToDouble(this.txtXMax.Text);
 				else
 					return clsDoubleConvert.Date2Double(Convert.ToDateTime(this.txtXMax.Text));
 			}
 			set
 			{
-				if (XAxisDataType==AxisDataTypes.Double)
+				if (XAxisDataType==AxisDataTypes.axNumeric)
 					this.txtXMax.Text = value.ToString();
 				else
 					this.txtXMax.Text = clsDoubleConvert.Double2Date(value).ToString("G");
@@ -120,7 +120,7 @@ namespace InterReg
 		private bool IsValid()
 		{
 			
-			if (XAxisDataType==AxisDataTypes.Double)
+			if (XAxisDataType==AxisDataTypes.axNumeric)
 			{
 				if (!KS.Common.Strings.IsNumeric(this.txtXMin.Text))
 				{

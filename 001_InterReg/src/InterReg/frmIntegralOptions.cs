@@ -149,7 +149,7 @@ namespace InterReg
 			// axis it is always reduced to a double.
 			get
 			{
-				if(this.XAxisDataType==AxisDataTypes.ADT_DOUBLE)
+				if(this.XAxisDataType==AxisDataTypes.axNumeric)
 				{
 					if(this.cboXMin.SelectedValue!=null)return this.cboXMin.SelectedValue;
 					else return this.cboXMin.Text.SafeDouble();
@@ -168,7 +168,7 @@ namespace InterReg
 					return;
 				}
 				//Double
-				if(this.XAxisDataType==AxisDataTypes.ADT_DOUBLE) 
+				if(this.XAxisDataType==AxisDataTypes.axNumeric) 
 				{
 					// Points are shown with twice the usual result precision, e.g. 6 digits when
 					// RoundResultsDigits is 3, so nearby points stay distinguishable.
@@ -187,7 +187,7 @@ namespace InterReg
 		{
 			get
 			{
-				if(this.XAxisDataType==AxisDataTypes.ADT_DOUBLE)
+				if(this.XAxisDataType==AxisDataTypes.axNumeric)
 				{
 					if(this.cboXMax.SelectedValue!=null) return this.cboXMax.SelectedValue;
 					else return this.cboXMax.Text.SafeDouble();
@@ -206,7 +206,7 @@ namespace InterReg
 					return;
 				}
 				//Double
-				if(this.XAxisDataType==AxisDataTypes.ADT_DOUBLE) 
+				if(this.XAxisDataType==AxisDataTypes.axNumeric) 
 				{
 					if(value is GraphPoint) this.cboXMax.Text = ((GraphPoint)value).X.ToString(Program.RoundResultsDigits *2);
 					else this.cboXMax.Text = value.ToString();
@@ -248,7 +248,7 @@ namespace InterReg
 			for(;i<this.cboXMin.Items.Count && poix.X.DoubleValue>this.ListItem2Double(this.cboXMin.Items[i].Value);i++){}
 			switch(this.XAxisDataType)
 			{
-				case AxisDataTypes.ADT_DOUBLE:
+				case AxisDataTypes.axNumeric:
 					// The same index is used for both combos, which relies on cboXMin and cboXMax
 					// always holding the same items in the same order.
 					this.cboXMin.Items.Insert(i, new Janus.Windows.EditControls.UIComboBoxItem(poix.X.ToString(Program.RoundResultsDigits *2),poix));
@@ -266,7 +266,7 @@ namespace InterReg
 			for(;i<this.cboXMin.Items.Count && poix>ListItem2Double(this.cboXMin.Items[i].Value);i++){}
 			switch(this.XAxisDataType)
 			{
-				case AxisDataTypes.ADT_DOUBLE:
+				case AxisDataTypes.axNumeric:
 					this.cboXMin.Items.Insert(i, new Janus.Windows.EditControls.UIComboBoxItem(poix.ToString(),poix));
 					this.cboXMax.Items.Insert(i, new Janus.Windows.EditControls.UIComboBoxItem(poix.ToString(),poix));
 					break;
@@ -281,7 +281,7 @@ namespace InterReg
 		{
 			switch(this.XAxisDataType)
 			{
-				case AxisDataTypes.ADT_DOUBLE:
+				case AxisDataTypes.axNumeric:
 					if(!this.cboXMin.Text.IsNumeric())
 					{
 						Program.ErrMsgBox(Properties.Resources.Valid01);

@@ -115,7 +115,7 @@ namespace InterReg {
 		public object XVal {
 			get {
 				switch (XAxisDataType) {
-					case AxisDataTypes.Numeric:
+					case AxisDataTypes.axNumeric:
 						if (cboXVal.SelectedValue != null) {
 							return cboXVal.SelectedValue;
 						} else {
@@ -138,7 +138,7 @@ namespace InterReg {
 					cboXVal.Text = "";
 				} else {
 					switch (XAxisDataType) {
-						case AxisDataTypes.Numeric:
+						case AxisDataTypes.axNumeric:
 							if (value is GraphPoint) {
 								cboXVal.Text = ((GraphPoint)value).X.ToString(Program.RoundResultsDigits * 2);
 							} else {
@@ -169,7 +169,7 @@ namespace InterReg {
 			}
 
 			switch (XAxisDataType) {
-				case AxisDataTypes.Numeric:
+				case AxisDataTypes.axNumeric:
 					cboXVal.Items.Insert(i, new UIComboBoxItem(poix.X.ToString(Program.RoundResultsDigits * 2), poix));
 					break;
 				default:
@@ -185,7 +185,7 @@ namespace InterReg {
 			}
 
 			switch (XAxisDataType) {
-				case AxisDataTypes.Numeric:
+				case AxisDataTypes.axNumeric:
 					// Unlike the GraphPoint overload, this uses the default double text with no
 					// rounding.
 					cboXVal.Items.Insert(i, new UIComboBoxItem(poix.ToString(), poix));
@@ -202,7 +202,7 @@ namespace InterReg {
 		/// </summary>
 		private bool IsValid() {
 			switch (XAxisDataType) {
-				case AxisDataTypes.Numeric:
+				case AxisDataTypes.axNumeric:
 					// X Value
 					if (!Strings.IsNumeric(cboXVal.Text)) {
 						Program.ErrMsgBox(Properties.Resources.TAN01);

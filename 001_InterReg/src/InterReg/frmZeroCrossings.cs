@@ -66,7 +66,7 @@ namespace InterReg {
 		public double XMin {
 			get {
 				switch (XAxisDataType) {
-					case AxisDataTypes.Numeric:
+					case AxisDataTypes.axNumeric:
 						return Convert.ToDouble(txtXMin.Text);
 					default:
 						return clsDoubleConvert.Date2Double(Convert.ToDateTime(txtXMin.Text));
@@ -76,7 +76,7 @@ namespace InterReg {
 			// value back can differ from what was set by under a second.
 			set { 
 				switch (XAxisDataType) {
-					case AxisDataTypes.Numeric:
+					case AxisDataTypes.axNumeric:
 						txtXMin.Text = value.ToString();
 						break;
 					default:
@@ -89,7 +89,7 @@ namespace InterReg {
 		public double XMax {
 			get {
 				switch (XAxisDataType) {
-					case AxisDataTypes.Numeric:
+					case AxisDataTypes.axNumeric:
 						return Convert.ToDouble(txtXMax.Text);
 					default:
 						return clsDoubleConvert.Date2Double(Convert.ToDateTime(txtXMax.Text));
@@ -97,7 +97,7 @@ namespace InterReg {
 			}
 			set { 
 				switch (XAxisDataType) {
-					case AxisDataTypes.Numeric:
+					case AxisDataTypes.axNumeric:
 						txtXMax.Text = value.ToString();
 						break;
 					default:
@@ -114,7 +114,7 @@ namespace InterReg {
 		/// </summary>
 		private bool IsValid() {
 			switch (XAxisDataType) {
-				case AxisDataTypes.Numeric:
+				case AxisDataTypes.axNumeric:
 					// X Min
 					if (!Strings.IsNumeric(txtXMin.Text)) {
 						Program.ErrMsgBox(Properties.Resources.Valid01);
