@@ -156,7 +156,7 @@ namespace InterReg
 				}
 				else 
 				{
-					if (this.cboXMin.SelectedValue!=null) return this.ListItem2Double((object)this.cboXMin.SelectedValue);
+					if (this.cboXMin.SelectedValue!=null) return this.ListItem2Double(this.cboXMin.SelectedValue);
 					else return clsDoubleConvert.Date2Double(Convert.ToDateTime(this.cboXMin.Text));
 				}
 			}
@@ -194,7 +194,7 @@ namespace InterReg
 				}
 				else 
 				{
-					if (this.cboXMax.SelectedValue!=null) return this.ListItem2Double((object)this.cboXMax.SelectedValue);
+					if (this.cboXMax.SelectedValue!=null) return this.ListItem2Double(this.cboXMax.SelectedValue);
 					else return clsDoubleConvert.Date2Double(Convert.ToDateTime(this.cboXMax.Text));
 				}
 			}
@@ -319,7 +319,7 @@ namespace InterReg
 				return false;
 			}
 			//Data sources uniquness
-			if(this.radIntegral2Curves.Checked && (object)this.cboDataSource.SelectedValue == this.cboDataSource2.SelectedValue)
+			if(this.radIntegral2Curves.Checked && this.cboDataSource.SelectedValue == this.cboDataSource2.SelectedValue)
 			{
 				Program.ErrMsgBox(Properties.Resources.Valid04);
 				this.cboDataSource2.Focus();
