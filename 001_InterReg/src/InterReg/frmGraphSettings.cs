@@ -684,19 +684,19 @@ namespace InterReg
 			}
 			set
 			{
-				bool flag = false;
+				bool bFound = false;
 				foreach(Janus.Windows.EditControls.UIComboBoxItem ci in cboStringFormatX.Items)
 				{
 					if(ci.Value.ToString() == value)
 					{
 						cboStringFormatX.SelectedIndex = ci.Index;
-						flag = true;
+						bFound = true;
 						break;
 					}
 				}
 				// A match on the free-text item opens the text box. A match on any other item
 				// keeps it closed.
-				if(flag)
+				if(bFound)
 					txtStringFormatX.Enabled = value == "";
 				else
 				{
@@ -720,17 +720,17 @@ namespace InterReg
 			}
 			set
 			{
-				bool flag = false;
+				bool bFound = false;
 				foreach(Janus.Windows.EditControls.UIComboBoxItem ci in cboStringFormatY.Items)
 				{
 					if(ci.Value.ToString() == value)
 					{
 						cboStringFormatY.SelectedIndex = ci.Index;
-						flag = true;
+						bFound = true;
 						break;
 					}
 				}
-				if(flag)
+				if(bFound)
 					txtStringFormatY.Enabled = value == "";
 				else
 				{
