@@ -99,8 +99,7 @@ namespace InterReg
             }
             set
             {
-                int iTemp = value;
-                switch (iTemp)
+                switch (value)
                 {
                     case 1:
                         radDerivation1.Checked = true;
