@@ -1,5 +1,4 @@
 using System;
-using System.Xml.Serialization;
 
 namespace InterReg
 {
@@ -40,21 +39,12 @@ namespace InterReg
 
     /// <summary>
     /// Type of the X axis. With axDateTime the X columns hold DateTime and graphs hold dates as
-    /// doubles (clsDoubleConvert). Numeric, Double, ADT_DOUBLE and axNumber are older spellings of
-    /// axNumeric; they are not written to XML.
+    /// doubles (clsDoubleConvert).
     /// </summary>
     public enum AxisDataTypes
     {
         axNumeric = 0,
-        axDateTime = 1,
-        [XmlIgnore]
-        Numeric = axNumeric,
-        [XmlIgnore]
-        Double = axNumeric,
-        [XmlIgnore]
-        ADT_DOUBLE = axNumeric,
-        [XmlIgnore]
-        axNumber = axNumeric
+        axDateTime = 1
     }
 
     /// <summary>

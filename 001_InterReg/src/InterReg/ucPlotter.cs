@@ -251,7 +251,7 @@ namespace InterReg
             DataTable dt = new DataTable("Points");
             // The X column type follows the current axis type, so this must run again after
             // XAxisDataType changes. Rows of the other type cannot be stored.
-            if (XAxisDataType == AxisDataTypes.Numeric)
+            if (XAxisDataType == AxisDataTypes.axNumeric)
                 dt.Columns.Add("X", System.Type.GetType("System.Double"));
             else
                 dt.Columns.Add("X", System.Type.GetType("System.DateTime"));
@@ -321,7 +321,7 @@ namespace InterReg
 
             // Interpolated X values use the same type as the axis and must be unique, at most one
             // Y per X.
-            if (XAxisDataType == AxisDataTypes.Numeric)
+            if (XAxisDataType == AxisDataTypes.axNumeric)
             {
                 dt.Columns.Add("X", System.Type.GetType("System.Double"));
             }
