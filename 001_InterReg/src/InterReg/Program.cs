@@ -62,7 +62,7 @@ namespace InterReg
         /// A cancelled CancellationTokenSource cannot be reset, so a new one is created for the
         /// next run. Tokens handed out earlier stay tied to the old source.
         /// </summary>
-        public static void ResecCancellation()
+        public static void ResetCancellation()
         {
             CancelTokenSource = new System.Threading.CancellationTokenSource();
         }

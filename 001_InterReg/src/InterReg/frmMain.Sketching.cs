@@ -155,7 +155,7 @@ namespace InterReg
         private void Calculate(GraphBase graph)
         {
             Program.CursorWait();
-            Program.ResecCancellation();
+            Program.ResetCancellation();
             ShowStatus(Resources.CalculatingCancel, true);
             EnableGUI(false);
 

@@ -522,7 +522,7 @@ namespace InterReg
             Program.CursorWait();
             // The cancellation state is reset before starting, so an earlier cancel does not stop
             // this run.
-            Program.ResecCancellation();
+            Program.ResetCancellation();
             Program.fMainForm.ShowStatus(Resources.CalculatingCancel, true);
             Program.fMainForm.EnableGUI(false);
 
@@ -550,7 +550,7 @@ namespace InterReg
             var p = Program.fMainForm.CurrentPlotter;
             GraphBase aGraph = null;
             Program.CursorWait();
-            Program.ResecCancellation();
+            Program.ResetCancellation();
             Program.fMainForm.ShowStatus(Resources.CalculatingCancel, true);
             Program.fMainForm.EnableGUI(false);
             try
