@@ -21,8 +21,8 @@ namespace InterReg
             // Roots of the second derivative are the inflection candidates.
             derivation.DerivationDegree = 2;
 
-            pegasus root = new pegasus();
-            root.FX = new pegasus.FXdelegate(this.FXDelegate);
+            pegasus p = new pegasus();
+            p.FX = new pegasus.FXdelegate(this.FXDelegate);
             Real ret = this.MinX;
             int info = 1;
 
@@ -38,7 +38,7 @@ namespace InterReg
             {
                 if (Real.Sign(FXDelegate(X1)) != Real.Sign(FXDelegate(X2)))
                 {
-                    ret = root.calcroot(X1, X2, tol, maxiter, ref info);
+                    ret = p.calcroot(X1, X2, tol, maxiter, ref info);
                     // Only a positive info adds a point, with Y taken from the original graph, not
                     // the derivative.
                     if (info > 0) Points.Add(new GraphPoint(ret, Graph1.FX(ret)));

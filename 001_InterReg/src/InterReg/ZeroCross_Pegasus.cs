@@ -30,7 +30,7 @@ namespace InterReg
             p.FX = FXDelegate;
 
             Real root = MinX;
-            int error = 1;
+            int info = 1;
             var li = new List<GraphPoint>();
 
             Real eps = new Real("0.000000001");
@@ -47,10 +47,10 @@ namespace InterReg
                 if (Real.Sign(FXDelegate(x0)) != Real.Sign(FXDelegate(x1)))
                 {
 
-                    root = p.calcroot(x0, x1, eps, maxiter, ref error);
-                    // A root is kept only when error is positive. It is stored as a double with Y
+                    root = p.calcroot(x0, x1, eps, maxiter, ref info);
+                    // A root is kept only when info is positive. It is stored as a double with Y
                     // = 0.
-                    if (error > 0)
+                    if (info > 0)
                         li.Add( new GraphPoint( root.DoubleValue,0)  );
 
                 }
